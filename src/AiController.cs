@@ -1,0 +1,209 @@
+using UnityEngine;
+
+public class AiController : CarController
+{
+
+	AiAgent_StreetRace AiStreetRaceObj;
+	protected int NextGearStatusPoint=-1;
+	int ShiftPointPhase;
+	int selectedGear=-1;
+	float SumOfShiftPointOffsets;
+	float MainShiftPoint;
+	float FirstBulbLimit;
+	float SecondBulbLimit;
+	float ThirdBuldBulbLimit;
+	float GoodBulbLimit;
+	float PerfectBulbLimit;
+	bool isInitalLaunchShiftPointSet;
+	bool isOtherLaunchShiftPointSet;
+
+
+	/// <summary>
+	/// Mode 0 always uses level 8; other modes pick a random level by difficulty, where
+	/// Random.Range excludes its upper bound, so difficulty 1 gives 0 or 1.
+	/// </summary>
+	void Start ()
+	{
+		AiStreetRaceObj = GameObject.Find ("DummyGameObj").GetComponent<AiAgent_StreetRace> ();
+
+		if (singletonObj.GetUserSelectedMode () == 0) {
+			carSpecObj.SetUpgradedAiCarSpecification ();
+			AiStreetRaceObj.SetStreetRaceAiValues (8);
+			NextGearStatusPoint = AiStreetRaceObj.GetGearStatusPoint (1);
+		} else {
+			carSpecObj.SetQuickRaceSpecifications ();
+			int temp = 0;
+
+			if (singletonObj.GetModeDifficultyLevel () == 1) {
+				temp = Random.Range (0, 2);
+
+			} else if (singletonObj.GetModeDifficultyLevel () == 2) {
+				temp = Random.Range (3, 5);
+			} else if (singletonObj.GetModeDifficultyLevel () == 3) {
+				temp = Random.Range (6, 9);
+			}
+
+			// Until the tutorial has been shown, level -1 overrides the random pick.
+			if (!Singleton.isGamePlayTutorialShown) {
+				temp = -1;
+			}
+			AiStreetRaceObj.SetStreetRaceAiValues (temp);
+			NextGearStatusPoint = AiStreetRaceObj.GetGearStatusPoint (1);
+		}
+		originalAcclerationValue = carSpecObj.GetEngineObj ().AccelerationFactor;
+
+	}
+
+	public void DisableAiEngineSound ()
+	{
+		GetComponent<AudioSource> ().enabled = false;
+	}
+
+	void LateUpdate ()
+	{
+		if (Time.timeScale != 0 && GameManager.isRaceStarted) {
+		
+			carSpecObj.GetEngineObj ().RPM = CalcEngineRPM (carSpecObj.GetEngineObj ().currentGear);
+				
+
+				ShiftGears ();
+
+				WheelActions (carSpecObj.GetWheelObj_FL (), true);//true= frontWheel
+				WheelActions (carSpecObj.GetWheelObj_FR (), true);
+				WheelActions (carSpecObj.GetWheelObj_RL (), true);
+				WheelActions (carSpecObj.GetWheelObj_RR (), false);//false==rearWheel
+			
+		}
+	}
+	
+	/// <summary>
+	/// Shifts up only when the phase just entered equals the target for the next gear, and never
+	/// past the last gear ratio.
+	/// </summary>
+	void isShiftGearRequried ()
+	{
+		if (ShiftPointPhase == NextGearStatusPoint
+		    && carSpecObj.GetEngineObj ().currentGear < carSpecObj.GetEngineObj ().gearRatios.Length - 1) {
+			
+			carSpecObj.GetEngineObj ().currentGear++;
+			SetGearChangeStatus (ShiftPointPhase);
+			NextGearStatusPoint = AiStreetRaceObj.GetGearStatusPoint (carSpecObj.GetEngineObj ().currentGear + 1);
+			// Resetting the phase to -1 makes ShiftGears treat the next band as new, so the
+			// following gear can be checked even in the same band.
+			ShiftPointPhase = -1;
+			// Nitro fires once, at the moment the car reaches the configured nitro gear.
+			if (AiStreetRaceObj.GetNitroGearNumber () == carSpecObj.GetEngineObj ().currentGear) {
+				ApplyNitro ();
+			}
+		}
+	}
+
+	/// <summary>
+	/// Resets to first gear and loads the target phase for second gear.
+	/// </summary>
+	public void UpdatedGear ()
+	{
+		selectedGear = 0;
+		carSpecObj.GetEngineObj ().currentGear = selectedGear;
+		SetGearChangeStatus (AiStreetRaceObj.GetGearStatusPoint (carSpecObj.GetEngineObj ().currentGear));
+
+		NextGearStatusPoint = AiStreetRaceObj.GetGearStatusPoint (carSpecObj.GetEngineObj ().currentGear + 1);
+	}
+
+	/// <summary>
+	/// Every band scales by 1, so this returns the engine RPM unchanged.
+	/// </summary>
+	float GetCarRPM ()
+	{
+		float localRPM = carSpecObj.GetEngineObj ().RPM;
+	
+		if (carSpecObj.GetEngineObj ().AccelerationFactor < 300) {
+			localRPM = carSpecObj.GetEngineObj ().RPM * 1f;
+		} else if (carSpecObj.GetEngineObj ().AccelerationFactor < 450) { //300 to 450
+
+			localRPM = carSpecObj.GetEngineObj ().RPM * 1f;
+		} else if (carSpecObj.GetEngineObj ().AccelerationFactor < 550) { //450 to 550
+
+			localRPM = carSpecObj.GetEngineObj ().RPM * 1f;
+		} else { // more than 550
+			localRPM = carSpecObj.GetEngineObj ().RPM * 1f;
+		}
+
+		return localRPM;
+	}
+
+	/// <summary>
+	/// Turns RPM into a percentage of maxRPM and maps it to phases 1 to 7; the shift check runs
+	/// only when the phase changes.
+	/// </summary>
+	public void ShiftGears ()
+	{
+		float localRPM;
+		localRPM = GetCarRPM () / carSpecObj.GetEngineObj ().maxRPM * 100f;
+
+		//--Initiallizing Dynamic initial launch Shift Points.
+		if (carSpecObj.GetEngineObj ().currentGear == 0) {
+			// Launch limits, set once: phase 1 under 40%, 2 up to 45, 3 up to 50, 4 up to 55, 5 up
+			// to 70, 6 up to 75, 7 above.
+			if (!isInitalLaunchShiftPointSet) {
+				isInitalLaunchShiftPointSet = true;
+				SumOfShiftPointOffsets = 35;
+				MainShiftPoint = 75;
+				FirstBulbLimit = MainShiftPoint - 30;
+				SecondBulbLimit = MainShiftPoint - 25;
+				ThirdBuldBulbLimit = MainShiftPoint - 20;
+				GoodBulbLimit = MainShiftPoint - 10;
+			}
+		} else {
+			// Limits for later gears, set once: phase 1 under 55%, 2 up to 60, 3 up to 65, 4 up to
+			// 70, 5 up to 82, 6 up to 85, 7 above.
+			if (!isOtherLaunchShiftPointSet) {
+				isOtherLaunchShiftPointSet = true;
+				SumOfShiftPointOffsets = 30;
+				MainShiftPoint = 85;
+				FirstBulbLimit = MainShiftPoint - 25;
+				SecondBulbLimit = MainShiftPoint - 20;
+				ThirdBuldBulbLimit = MainShiftPoint - 15;
+				GoodBulbLimit = MainShiftPoint - 8;
+			}
+		}
+
+		if (localRPM < MainShiftPoint - SumOfShiftPointOffsets) { 
+			if (ShiftPointPhase != 1) {
+				ShiftPointPhase = 1;
+				isShiftGearRequried ();
+			}
+		} else if (localRPM <= FirstBulbLimit) {
+			if (ShiftPointPhase != 2) {
+				ShiftPointPhase = 2;
+				isShiftGearRequried ();
+			}
+		} else if (localRPM <= SecondBulbLimit) {
+			if (ShiftPointPhase != 3) {
+				ShiftPointPhase = 3;
+				isShiftGearRequried ();
+			}
+		} else if (localRPM <= ThirdBuldBulbLimit) {
+			if (ShiftPointPhase != 4) {
+				ShiftPointPhase = 4;
+				isShiftGearRequried ();
+			}
+		} else if (localRPM <= GoodBulbLimit+5) {
+			if (ShiftPointPhase != 5) {
+				ShiftPointPhase = 5;
+				isShiftGearRequried ();
+			}
+		} else if (localRPM <= MainShiftPoint) {
+			if (ShiftPointPhase != 6) {
+				ShiftPointPhase = 6;
+				isShiftGearRequried ();
+			}
+		} else if (localRPM > MainShiftPoint) {
+			if (ShiftPointPhase != 7) {
+				ShiftPointPhase = 7;
+				isShiftGearRequried ();
+			}
+		}
+		
+	}
+}

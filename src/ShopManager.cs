@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// All behaviour comes from MenuScrollList.
+/// </summary>
+public class ShopManager : MenuScrollList
+{
+}
