@@ -121,6 +121,23 @@ public class Singleton : MonoBehaviour {
     public static int NumberOfGamePlayedBeforeAds;
 
 
+    /// <summary>
+    /// Gear change ratings from worst to best. AiController passes its shift phase 1 to 7 straight
+    /// in, and GearChangeStatusEffect shows 0 to 7.
+    /// </summary>
+    public enum GEAR_STATUS
+    {
+        FAIL_CHANGE = 0,
+        WORST_CHANGE = 1,
+        BAD_CHANGE = 2,
+        MISSED_CHANGE = 3,
+        NORMAL_CHANGE = 4,
+        GOOD_CHANGE = 5,
+        VERYGOOD_CHANGE = 6,
+        PERFECT_CHANGE = 7,
+    }
+
+
 
     private void Awake () {
 
