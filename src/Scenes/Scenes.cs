@@ -14,6 +14,27 @@ public static partial class Scenes
 		case 0:
 			Splash();
 			break;
+		case 1:
+			Garage();
+			break;
+		case 2:
+			ModeSelection();
+			break;
+		case 3:
+			GangScreen();
+			break;
+		case 4:
+			Loading();
+			break;
+		case 5:
+			Race();
+			break;
+		case 6:
+			Results();
+			break;
+		case 7:
+			GangBattleResult();
+			break;
 		}
 	}
 

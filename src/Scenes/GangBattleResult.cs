@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public static partial class Scenes
+{
+	/// <summary>
+	/// Scene 7: the gang battle result.
+	/// </summary>
+	static void GangBattleResult()
+	{
+	}
+}
