@@ -36,12 +36,27 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		Material[] list = new Material[] { new Material() };
+		[NonSerialized] bool instanced;
 
 		public bool enabled = true;
-		public Material material { get { return list[0]; } set { list[0] = value; } }
+		public Material material { get { return materials[0]; } set { materials[0] = value; } }
 
-		/// <summary>The renderer's own materials; a colour set on one stays.</summary>
-		public Material[] materials { get { return list; } set { list = value; } }
+		/// <summary>
+		/// The renderer's own copies of its materials, made when first asked for, so a colour set on
+		/// one stays with this renderer and leaves the prefab's as they were.
+		/// </summary>
+		public Material[] materials
+		{
+			get
+			{
+				if (!instanced)
+				{
+					list = Array.ConvertAll(list, m => new Material { color = m.color });
+					instanced = true;
+				}
+				return list;
+			}
+		}
 	}
 
 	public class Font : Object { }
