@@ -150,18 +150,18 @@ public class ModeBottomManager : MonoBehaviour
 						Application.LoadLevel(3);
 				}
 				
-				// Street race launching and the back action both work only after the tutorial has
-				// been shown.
+				// Street race and beat time launching and the back action work only after the
+				// tutorial has been shown.
 				if(Singleton.isTutorialShown)
 				{
-				if((BottomPanels[1].GetComponent(typeof(ModeStreetRace)) as ModeStreetRace).isRaceButtonHit() == true)	//  StreetRace		
+				if((BottomPanels[1].GetComponent(typeof(ModeStreetRace)) as ModeStreetRace).isRaceButtonHit() == true || (BottomPanels[2].GetComponent(typeof(ModeBeatTime)) as ModeBeatTime).isRaceButtonHit() == true)	//  StreetRace or BeatTime		
 				{
 						singletonObj.MuteBackgroundMusic();
 						AudioBuffer[0].Play();
 						
 						SaveRaceConfiguration();	// Save necessary configuration to start the selected race
 						
-						// Switch to Scene-4 - StreetRace
+						// Switch to Scene-4 - StreetRace or BeatTime
 						Application.LoadLevel(4);
 				}
 

@@ -83,6 +83,22 @@ public class ModeTests
 	}
 
 	[Fact]
+	public void BeatTimeSavesItsFixedSetUpAndGoesToTheRace()
+	{
+		using (GameSession game = ModeSelection(0, true))
+		{
+			Tap(game, "BeatTime");
+			Tap(game, "BeatTimeRace");
+			Assert.Equal(4, Application.loadedLevel);
+			Singleton singleton = game.Singleton;
+			Assert.Equal(2, singleton.GetUserSelectedMode());
+			Assert.Equal(1, singleton.GetModeRaceDistance());
+			Assert.Equal(2100, singleton.GetRewardAmount());
+			Assert.Equal(2f, singleton.GetBeatTime());
+		}
+	}
+
+	[Fact]
 	public void GangBattleOpensTheGangScreenWhoseRaceGoesToTheRace()
 	{
 		using (GameSession game = ModeSelection(0, true))
