@@ -191,7 +191,7 @@ public class ResultRightStat : MonoBehaviour
 	
 	public int GetGoodShiftAmount()
 	{
-		return (int)(singletonObj.NumberOfPerfectShifts* (GetOtherEelementsReward () * 0.012f));
+		return (int)(singletonObj.NumberOfGoodShifts* (GetOtherEelementsReward () * 0.012f));
 	}
 	
 	private int GetOtherEelementsReward()
