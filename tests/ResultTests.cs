@@ -2,12 +2,12 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 17: the results, loaded with a race's values in Singleton,
+/// Jobs 17 and 18: the results and the gang battle result, loaded with a race's values in Singleton,
 /// then the rules they rest on. Taps are at the rectangles that `show` prints.
 /// </summary>
 public class ResultTests
 {
-	const string Next = "tap 845 51", Restart = "tap 634 51";
+	const string Next = "tap 845 51", Restart = "tap 634 51", Continue = "tap 826 64";
 
 	/// <summary>A launch with a save (the tutorial shown or not), still in the splash.</summary>
 	static GameSession Launched(bool tutorialShown)
@@ -85,6 +85,25 @@ public class ResultTests
 			game.Play("tap 300 300", "wait 1");
 			Assert.Equal(3200, race.GetDollarCurrency());
 			Goes(game, Next, 1);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void GangWinPlaysTheDefeatStagesAndContinueGoesToTheGarage()
+	{
+		using (GameSession game = Launched(true))
+		{
+			Results(game, 0, true, 18000);
+			game.Play("wait 3");
+			Goes(game, Next, 7);
+			Assert.Null(GameObject.Find("ContinueButton"));
+
+			game.Play("wait 6");
+			Assert.Equal("You smoked him.", Text(game, "OpponentText"));
+			Assert.True(game.Find<GUITexture>("GangMember0Cross").enabled);
+			Assert.Equal(0.4f, GameObject.Find("GangMember2Back").transform.position.x, 3);
+			Goes(game, Continue, 1);
 			Assert.Empty(Engine.Errors);
 		}
 	}
@@ -180,6 +199,42 @@ public class ResultTests
 			Assert.Null(GameObject.Find("BoxOpen"));	// a new results screen counts the times again first
 			Assert.False(game.Find<GUITexture>("NextButton").enabled);
 			Assert.True(game.Find<GUITexture>("RestartButton").enabled);
+		}
+	}
+
+	[Fact]
+	public void DefeatStagesWithAndWithoutANewCityAndTheTauntAfterALoss()
+	{
+		using (GameSession game = Launched(true))
+		{
+			game.Singleton.SetNumberOfOpponentsDefeated(2);
+			Results(game, 0, true, 23000);
+			Application.LoadLevel(7);
+			game.Play("wait 3.5");
+			Assert.Equal("Congratulations! London City is ready for race Battle!", Text(game, "TitleText"));
+			Assert.True(game.Find<GUITexture>("GangLogo1").enabled);
+			Assert.False(game.Find<GUITexture>("GangLogo2").enabled);
+			game.Play("wait 4");
+			Assert.Equal(0.155f, GameObject.Find("GangLogo1").transform.position.x, 3);
+			Assert.Equal(0.4f, GameObject.Find("GangMember5Back").transform.position.x, 3);
+			Assert.True(GameObject.Find("ContinueButton").activeInHierarchy);
+
+			Results(game, 0, true, 23000);
+			Application.LoadLevel(7);
+			game.Play("wait 7");
+			Assert.Equal(string.Empty, Text(game, "TitleText"));
+			Assert.False(game.Find<GUITexture>("GangLogo1").enabled);
+			Assert.Equal(0.15f, GameObject.Find("GangMember3Back").transform.position.x, 3);
+			Assert.True(GameObject.Find("ContinueButton").activeInHierarchy);
+
+			Results(game, 0, false, 23000);
+			Application.LoadLevel(7);
+			game.Play("wait 0.1");
+			Assert.False(string.IsNullOrEmpty(Text(game, "OpponentText")));
+			Assert.True(game.Find<GUITexture>("GangMember5Selector").enabled);
+			Assert.Equal(0.2f, GameObject.Find("GangMember5Back").transform.position.x, 3);
+			Goes(game, Continue, 1);
+			Assert.Empty(Engine.Errors);
 		}
 	}
 }
