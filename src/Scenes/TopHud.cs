@@ -5,8 +5,8 @@ public static partial class Scenes
 	/// <summary>
 	/// The top bar of the garage, the mode selection and the results: "TopHudManager" (its name and
 	/// tag) with CurrencyManager, the back key, purchase button, sound switch, settings icon, level bar
-	/// and texts, and the SettingsManager popup with its credits, privacy and quit icons. Laid out at
-	/// 480 x 320 for GuiPorting.
+	/// and texts, and the SettingsManager popup with its credits, privacy and quit icons. Sizes are laid
+	/// out at 480 x 320 for GuiPorting, which scales them but not the insets' offsets, given in screen pixels.
 	/// </summary>
 	static TopHudManager TopHud()
 	{
@@ -16,8 +16,8 @@ public static partial class Scenes
 		TopHudManager hud = hudGo.AddComponent<TopHudManager>();
 		CurrencyManager currency = hudGo.AddComponent<CurrencyManager>();
 
-		Picture("TopBar", hudGo, 0.5f, 1f, new Rect(-240, -34, 480, 34));
-		hud.BackKey = Picture("BackKey", hudGo, 0f, 1f, new Rect(4, -32, 30, 30));
+		Picture("TopBar", hudGo, 0.5f, 1f, new Rect(-480, -68, 480, 34));
+		hud.BackKey = Picture("BackKey", hudGo, 0f, 1f, new Rect(4, -64, 30, 30));
 		hud.LevelBar = Picture("LevelBar", hudGo, 0f, 1f, new Rect(60, -26, 43.25f, 8));
 		hud.LevelText = Label("LevelText", hudGo, 0f, 1f, "1", 12);
 		hud.LevelText.pixelOffset = new Vector2(40, -8);
@@ -27,19 +27,19 @@ public static partial class Scenes
 		currency.DollarText.guiText.pixelOffset = new Vector2(0, -10);
 		currency.GoldText = Label("GoldText", hudGo, 0.76f, 1f, "0", 12).gameObject;
 		currency.GoldText.guiText.pixelOffset = new Vector2(0, -10);
-		hud.PurchaseButton = Picture("PurchaseButton", hudGo, 1f, 1f, new Rect(-100, -32, 30, 30));
-		hud.SoundSwitch = Picture("SoundSwitch", hudGo, 1f, 1f, new Rect(-66, -32, 30, 30));
-		hud.SettingsIcon = Picture("SettingsIcon", hudGo, 1f, 1f, new Rect(-33, -32, 30, 30));
+		hud.PurchaseButton = Picture("PurchaseButton", hudGo, 1f, 1f, new Rect(-230, -64, 30, 30));
+		hud.SoundSwitch = Picture("SoundSwitch", hudGo, 1f, 1f, new Rect(-165, -64, 30, 30));
+		hud.SettingsIcon = Picture("SettingsIcon", hudGo, 1f, 1f, new Rect(-100, -64, 30, 30));
 		hud.SoundOn = new Texture2D(30, 30) { name = "SoundOn" };
 		hud.SoundOFF = new Texture2D(30, 30) { name = "SoundOFF" };
 
 		GameObject settingsGo = Node("SettingsManager", hudGo);
 		SettingsManager settings = settingsGo.AddComponent<SettingsManager>();
 		settings.SettingsPopUp = Node("SettingsPopUp", settingsGo);
-		Picture("SettingsBackground", settings.SettingsPopUp, 0.5f, 0.5f, new Rect(-120, -80, 240, 160));
-		settings.CreditsIcon = Picture("CreditsIcon", settings.SettingsPopUp, 0.5f, 0.5f, new Rect(-100, -20, 60, 40));
-		settings.PrivacyIcon = Picture("PrivacyIcon", settings.SettingsPopUp, 0.5f, 0.5f, new Rect(-30, -20, 60, 40));
-		settings.QuitIcon = Picture("QuitIcon", settings.SettingsPopUp, 0.5f, 0.5f, new Rect(40, -20, 60, 40));
+		Picture("SettingsBackground", settings.SettingsPopUp, 0.5f, 0.5f, new Rect(-240, -160, 240, 160));
+		settings.CreditsIcon = Picture("CreditsIcon", settings.SettingsPopUp, 0.5f, 0.5f, new Rect(-220, -40, 60, 40));
+		settings.PrivacyIcon = Picture("PrivacyIcon", settings.SettingsPopUp, 0.5f, 0.5f, new Rect(-60, -40, 60, 40));
+		settings.QuitIcon = Picture("QuitIcon", settings.SettingsPopUp, 0.5f, 0.5f, new Rect(100, -40, 60, 40));
 		hud.SettingsManager = settingsGo;
 		return hud;
 	}
