@@ -26,7 +26,7 @@ public class MenuManager : MonoBehaviour
     /// <summary>
     /// Static, so the state outlives a scene reload; NextScreen resets it to Home before leaving.
     /// </summary>
-    public static States GameState = States.Dealers;
+    public static States GameState = States.Home;
     public static States PrevGameState;
     public static int ButtonID = 0;
 
