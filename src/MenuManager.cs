@@ -267,7 +267,7 @@ public class MenuManager : MonoBehaviour
                 if (ButtonListManager.ButtonPressedID == -1)
                 {
                     GameState = PrevGameState;
-                    OwnedCarScreen.GetComponent<ShopManager>().ArrangeTheList();
+                    OwnedCarScreen.GetComponent<MyCarsManager>().ArrangeTheList();
                     ButtonListManager.ButtonPressedID = -100;
                     ClosePurchaseScreen();
                 }
