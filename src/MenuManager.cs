@@ -124,7 +124,7 @@ public class MenuManager : MonoBehaviour
     {
         // -2 is written only long enough to cast it into States.Purchase, then replaced by -100 so
         // no state treats it as a button press.
-        if (ButtonListManager.ButtonPressedID != -2)
+        if (GameState != States.Purchase)
         {
             if (TopHudObj.isPurchaseButtonPressed())
             {
