@@ -26,7 +26,7 @@ public class MenuManager : MonoBehaviour
     /// <summary>
     /// Static, so the state outlives a scene reload; NextScreen resets it to Home before leaving.
     /// </summary>
-    public static States GameState = States.Dealers;
+    public static States GameState = States.Home;
     public static States PrevGameState;
     public static int ButtonID = 0;
 
@@ -124,7 +124,7 @@ public class MenuManager : MonoBehaviour
     {
         // -2 is written only long enough to cast it into States.Purchase, then replaced by -100 so
         // no state treats it as a button press.
-        if (ButtonListManager.ButtonPressedID != -2)
+        if (GameState != States.Purchase)
         {
             if (TopHudObj.isPurchaseButtonPressed())
             {
@@ -267,7 +267,7 @@ public class MenuManager : MonoBehaviour
                 if (ButtonListManager.ButtonPressedID == -1)
                 {
                     GameState = PrevGameState;
-                    OwnedCarScreen.GetComponent<ShopManager>().ArrangeTheList();
+                    OwnedCarScreen.GetComponent<MyCarsManager>().ArrangeTheList();
                     ButtonListManager.ButtonPressedID = -100;
                     ClosePurchaseScreen();
                 }
