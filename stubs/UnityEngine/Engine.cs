@@ -539,7 +539,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// The scene number, every visible GUIText's text, every visible GUITexture and every object a
-		/// touch can hit, by name with its pixel rectangle (x y width height, from the bottom left).
+		/// touch can hit, by name with its pixel rectangle (x y width height, from the bottom left);
+		/// what lies off the screen is left out.
 		/// </summary>
 		public static string Show()
 		{
@@ -554,13 +555,14 @@ namespace UnityEngine
 					if (text != null && text.enabled && text.color.a > 0 && !string.IsNullOrEmpty(text.text))
 					{
 						Vector2 at = text.ScreenPosition();
+						if (at.x < 0 || at.x > Screen.width || at.y < 0 || at.y > Screen.height) continue;
 						s.AppendLine("text \"" + text.text.Replace("\n", "\\n") + "\" at " + Math.Round(at.x) + " " + Math.Round(at.y));
 					}
 					GUITexture texture = c as GUITexture;
 					if (texture != null && texture.enabled && texture.color.a > 0)
 					{
 						Rect r = texture.GetScreenRect();
-						if (r.width > 0 && r.height > 0) s.AppendLine("texture " + go.name + " " + r);
+						if (r.width > 0 && r.height > 0 && OnScreen(r)) s.AppendLine("texture " + go.name + " " + r);
 					}
 					Collider collider = c as Collider;
 					if (collider != null && collider.enabled && !collider.isTrigger)
@@ -571,6 +573,11 @@ namespace UnityEngine
 				}
 			}
 			return s.ToString();
+		}
+
+		static bool OnScreen(Rect r)
+		{
+			return r.xMax > 0 && r.x < Screen.width && r.yMax > 0 && r.y < Screen.height;
 		}
 	}
 }
