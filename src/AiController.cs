@@ -7,15 +7,7 @@ public class AiController : CarController
 	protected int NextGearStatusPoint=-1;
 	int ShiftPointPhase;
 	int selectedGear=-1;
-	float SumOfShiftPointOffsets;
-	float MainShiftPoint;
-	float FirstBulbLimit;
-	float SecondBulbLimit;
-	float ThirdBuldBulbLimit;
-	float GoodBulbLimit;
 	float PerfectBulbLimit;
-	bool isInitalLaunchShiftPointSet;
-	bool isOtherLaunchShiftPointSet;
 
 
 	/// <summary>
@@ -141,69 +133,10 @@ public class AiController : CarController
 		float localRPM;
 		localRPM = GetCarRPM () / carSpecObj.GetEngineObj ().maxRPM * 100f;
 
-		//--Initiallizing Dynamic initial launch Shift Points.
-		if (carSpecObj.GetEngineObj ().currentGear == 0) {
-			// Launch limits, set once: phase 1 under 40%, 2 up to 45, 3 up to 50, 4 up to 55, 5 up
-			// to 70, 6 up to 75, 7 above.
-			if (!isInitalLaunchShiftPointSet) {
-				isInitalLaunchShiftPointSet = true;
-				SumOfShiftPointOffsets = 35;
-				MainShiftPoint = 75;
-				FirstBulbLimit = MainShiftPoint - 30;
-				SecondBulbLimit = MainShiftPoint - 25;
-				ThirdBuldBulbLimit = MainShiftPoint - 20;
-				GoodBulbLimit = MainShiftPoint - 10;
-			}
-		} else {
-			// Limits for later gears, set once: phase 1 under 55%, 2 up to 60, 3 up to 65, 4 up to
-			// 70, 5 up to 82, 6 up to 85, 7 above.
-			if (!isOtherLaunchShiftPointSet) {
-				isOtherLaunchShiftPointSet = true;
-				SumOfShiftPointOffsets = 30;
-				MainShiftPoint = 85;
-				FirstBulbLimit = MainShiftPoint - 25;
-				SecondBulbLimit = MainShiftPoint - 20;
-				ThirdBuldBulbLimit = MainShiftPoint - 15;
-				GoodBulbLimit = MainShiftPoint - 8;
-			}
+		int phase = GetShiftPointPhase (localRPM);
+		if (ShiftPointPhase != phase) {
+			ShiftPointPhase = phase;
+			isShiftGearRequried ();
 		}
-
-		if (localRPM < MainShiftPoint - SumOfShiftPointOffsets) { 
-			if (ShiftPointPhase != 1) {
-				ShiftPointPhase = 1;
-				isShiftGearRequried ();
-			}
-		} else if (localRPM <= FirstBulbLimit) {
-			if (ShiftPointPhase != 2) {
-				ShiftPointPhase = 2;
-				isShiftGearRequried ();
-			}
-		} else if (localRPM <= SecondBulbLimit) {
-			if (ShiftPointPhase != 3) {
-				ShiftPointPhase = 3;
-				isShiftGearRequried ();
-			}
-		} else if (localRPM <= ThirdBuldBulbLimit) {
-			if (ShiftPointPhase != 4) {
-				ShiftPointPhase = 4;
-				isShiftGearRequried ();
-			}
-		} else if (localRPM <= GoodBulbLimit+5) {
-			if (ShiftPointPhase != 5) {
-				ShiftPointPhase = 5;
-				isShiftGearRequried ();
-			}
-		} else if (localRPM <= MainShiftPoint) {
-			if (ShiftPointPhase != 6) {
-				ShiftPointPhase = 6;
-				isShiftGearRequried ();
-			}
-		} else if (localRPM > MainShiftPoint) {
-			if (ShiftPointPhase != 7) {
-				ShiftPointPhase = 7;
-				isShiftGearRequried ();
-			}
-		}
-		
 	}
 }

@@ -57,6 +57,15 @@ public class CarController : MonoBehaviour {
 
 	private int PrevTopSpeed = 0;
 
+	float SumOfShiftPointOffsets;
+	float MainShiftPoint;
+	float FirstBulbLimit;
+	float SecondBulbLimit;
+	float ThirdBuldBulbLimit;
+	float GoodBulbLimit;
+	bool isInitalLaunchShiftPointSet;
+	bool isOtherLaunchShiftPointSet;
+
 	void Awake() {
 		singletonObj = GameObject.Find("Singleton").GetComponent<Singleton>();
 
@@ -88,6 +97,55 @@ public class CarController : MonoBehaviour {
 	/// </summary>
 	public float CalcEngineRPM( int gearIndex ) {
 		return Mathf.Clamp( ((carSpecObj.GetWheelObj_RL().collider.rpm + carSpecObj.GetWheelObj_RR().collider.rpm)*0.5f) * carSpecObj.GetEngineObj().gearRatios[gearIndex] , 0.0f , carSpecObj.GetEngineObj().maxRPM);				
+	}
+
+	/// <summary>
+	/// The shift phase, 1 to 7, of an RPM given as a percentage of maxRPM: the rival shifts by it
+	/// and the player's shifts are rated by it.
+	/// </summary>
+	protected int GetShiftPointPhase (float localRPM)
+	{
+		//--Initiallizing Dynamic initial launch Shift Points.
+		if (carSpecObj.GetEngineObj ().currentGear == 0) {
+			// Launch limits, set once: phase 1 under 40%, 2 up to 45, 3 up to 50, 4 up to 55, 5 up
+			// to 70, 6 up to 75, 7 above.
+			if (!isInitalLaunchShiftPointSet) {
+				isInitalLaunchShiftPointSet = true;
+				SumOfShiftPointOffsets = 35;
+				MainShiftPoint = 75;
+				FirstBulbLimit = MainShiftPoint - 30;
+				SecondBulbLimit = MainShiftPoint - 25;
+				ThirdBuldBulbLimit = MainShiftPoint - 20;
+				GoodBulbLimit = MainShiftPoint - 10;
+			}
+		} else {
+			// Limits for later gears, set once: phase 1 under 55%, 2 up to 60, 3 up to 65, 4 up to
+			// 70, 5 up to 82, 6 up to 85, 7 above.
+			if (!isOtherLaunchShiftPointSet) {
+				isOtherLaunchShiftPointSet = true;
+				SumOfShiftPointOffsets = 30;
+				MainShiftPoint = 85;
+				FirstBulbLimit = MainShiftPoint - 25;
+				SecondBulbLimit = MainShiftPoint - 20;
+				ThirdBuldBulbLimit = MainShiftPoint - 15;
+				GoodBulbLimit = MainShiftPoint - 8;
+			}
+		}
+
+		if (localRPM < MainShiftPoint - SumOfShiftPointOffsets) { 
+			return 1;
+		} else if (localRPM <= FirstBulbLimit) {
+			return 2;
+		} else if (localRPM <= SecondBulbLimit) {
+			return 3;
+		} else if (localRPM <= ThirdBuldBulbLimit) {
+			return 4;
+		} else if (localRPM <= GoodBulbLimit+5) {
+			return 5;
+		} else if (localRPM <= MainShiftPoint) {
+			return 6;
+		}
+		return 7;
 	}
 
 
