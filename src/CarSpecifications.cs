@@ -24,7 +24,7 @@ public class CarSpecifications : MonoBehaviour {
 	public class Engine {
 		/// <summary>
 		/// Indexed by currentGear; there must be a nonzero ratio for every gear used, because
-		/// torque and shift cuts divide by it.
+		/// the torque divides by it.
 		/// </summary>
 		public float[] gearRatios;
 		public int currentGear;	
