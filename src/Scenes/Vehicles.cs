@@ -63,7 +63,7 @@ public static partial class Scenes
 		CarSpecifications spec = bike.AddComponent<CarSpecifications>();
 		spec.CarNumber = id;
 		spec.engine = new CarSpecifications.Engine();
-		spec.engine.gearRatios = new float[] { 0.5f, 0.36f, 0.26f, 0.19f, 0.14f, 0.1f };
+		spec.engine.gearRatios = new float[] { 0.5f, 0.35f, 0.24f, 0.17f, 0.115f, 0.08f };
 		spec.engine.maxRPM = id < 10 ? BikeMaxRPM[id] : 8000f;
 		spec.engine.minRPM = 800f;
 		spec.engine.AccelerationFactor = 200f;
