@@ -116,7 +116,7 @@ public class HudController : MonoBehaviour {
 		if(shiftPhase >= 2 && !singletonObj.isGearTutorialShown && !Singleton.isTutorialShown && TutorialManager.TutObj != null) {
 			singletonObj.isGearTutorialShown = true;
 			isGearTutorialShowing = true;
-			TutorialManager.TutObj.ShowNormalDialogue(2);
+			TutorialManager.TutObj.ShowNormalDialogue(Constants.Tut_GearChangeID);
 		}
 
 		SpeedText.text = PlayerObj.GetCarSpeed() + " MPH";
