@@ -37,7 +37,7 @@ public class HudController : MonoBehaviour {
 		PlayerObj = gameManagerObj.GetPlayerCarObject().GetComponent<PlayerController>();
 		AiObj = gameManagerObj.GetAiCarObject().GetComponent<AiController>();
 
-		// The finish line that GameManager keeps for the race distance: mode 1 is the quarter mile.
+		// The finish line that GameManager keeps for the race distance: distance 1 is the quarter mile.
 		Transform finishLine = singletonObj.GetModeRaceDistance() == 1 ? gameManagerObj.FinishLine_1_4_mile : gameManagerObj.FinishLine_1_2_mile;
 		StartLineZ = gameManagerObj.PlayerCarSpwanPos.position.z;
 		TrackLength = finishLine.position.z - StartLineZ;
