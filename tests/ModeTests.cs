@@ -121,9 +121,9 @@ public class ModeTests
 			Assert.Equal("1/4 Mile", Text(game, "DistanceText"));
 			Assert.Equal("18000", Text(game, "RewardAmountText"));
 			Assert.StartsWith("You smoked Robert", singleton.DefeatGangDialogue);
-			Assert.True(game.Find<GUITexture>("Member1Selector").enabled);
-			Assert.False(game.Find<GUITexture>("Member2Selector").enabled);
-			Assert.False(game.Find<GUITexture>("Member1Cross").enabled);
+			Assert.True(game.Find<GUITexture>("GangMember0Selector").enabled);
+			Assert.False(game.Find<GUITexture>("GangMember1Selector").enabled);
+			Assert.False(game.Find<GUITexture>("GangMember0Cross").enabled);
 			Assert.True(game.Find<GUITexture>("GangTitle").enabled);
 			Assert.Equal(0f, PanelY(game, "BottomPanel"));
 			Tap(game, "RaceButton");
@@ -167,8 +167,8 @@ public class ModeTests
 
 			game.Play("wait 6");
 			Assert.StartsWith("So you want to challenge Victor", Text(game, "StoryText"));
-			Assert.True(game.Find<GUITexture>("Member4Cross").enabled);
-			Assert.False(game.Find<GUITexture>("Member5Cross").enabled);
+			Assert.True(game.Find<GUITexture>("GangMember3Cross").enabled);
+			Assert.False(game.Find<GUITexture>("GangMember4Cross").enabled);
 			Assert.Equal(0.47f, GameObject.Find("Pointer").transform.position.x, 3);
 			Assert.Equal("GangLogo1", game.Find<GUITexture>("GangLogo").texture.name);
 			Assert.Empty(Engine.Errors);

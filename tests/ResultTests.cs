@@ -102,7 +102,7 @@ public class ResultTests
 			game.Play("wait 6");
 			Assert.Equal("You smoked him.", Text(game, "OpponentText"));
 			Assert.True(game.Find<GUITexture>("GangMember0Cross").enabled);
-			Assert.Equal(0.4f, GameObject.Find("GangMember2Back").transform.position.x, 3);
+			Assert.Equal(0.37f, GameObject.Find("GangMember2Back").transform.position.x, 3);
 			Goes(game, Continue, 1);
 			Assert.Empty(Engine.Errors);
 		}
@@ -216,7 +216,7 @@ public class ResultTests
 			Assert.False(game.Find<GUITexture>("GangLogo2").enabled);
 			game.Play("wait 4");
 			Assert.Equal(0.155f, GameObject.Find("GangLogo1").transform.position.x, 3);
-			Assert.Equal(0.4f, GameObject.Find("GangMember5Back").transform.position.x, 3);
+			Assert.Equal(0.37f, GameObject.Find("GangMember5Back").transform.position.x, 3);
 			Assert.True(GameObject.Find("ContinueButton").activeInHierarchy);
 
 			Results(game, 0, true, 23000);
@@ -224,7 +224,7 @@ public class ResultTests
 			game.Play("wait 7");
 			Assert.Equal(string.Empty, Text(game, "TitleText"));
 			Assert.False(game.Find<GUITexture>("GangLogo1").enabled);
-			Assert.Equal(0.15f, GameObject.Find("GangMember3Back").transform.position.x, 3);
+			Assert.Equal(0.12f, GameObject.Find("GangMember3Back").transform.position.x, 3);
 			Assert.True(GameObject.Find("ContinueButton").activeInHierarchy);
 
 			Results(game, 0, false, 23000);
@@ -232,7 +232,7 @@ public class ResultTests
 			game.Play("wait 0.1");
 			Assert.False(string.IsNullOrEmpty(Text(game, "OpponentText")));
 			Assert.True(game.Find<GUITexture>("GangMember5Selector").enabled);
-			Assert.Equal(0.2f, GameObject.Find("GangMember5Back").transform.position.x, 3);
+			Assert.Equal(0.17f, GameObject.Find("GangMember5Back").transform.position.x, 3);
 			Goes(game, Continue, 1);
 			Assert.Empty(Engine.Errors);
 		}

@@ -15,7 +15,7 @@ public static partial class Scenes
 		ResultGangBattleManager manager = managerGo.AddComponent<ResultGangBattleManager>();
 		for (int i = 0; i < manager.MemberCards.Length; i++)
 		{
-			manager.MemberCards[i] = Engine.MakePrefab(GangResultCard(i));
+			manager.MemberCards[i] = Engine.MakePrefab(GangMemberCard(i, 0.55f));
 		}
 		manager.BorderTexture = Picture("Border", managerGo, 0.5f, 0.5f, PortedInset(476, 316));
 		manager.TitleText = Label("TitleText", managerGo, 0.3f, 0.85f, string.Empty, 8);
@@ -37,21 +37,5 @@ public static partial class Scenes
 		manager.RateUSObj.AddComponent<RateUsManager>().RateUsButton = Picture("RateUsButton", manager.RateUSObj, 0.64f, 0.1f, PortedInset(90, 30));
 
 		Node("GuiPorting").AddComponent<GuiPorting>().DisableObjectListAfterPort = new GameObject[0];
-	}
-
-	/// <summary>
-	/// Gang member k's card, laid out where it stands on the gang screen (left, middle or right of its
-	/// city's three); ResultGangBattleManager copies it to an offset that brings it to the middle.
-	/// </summary>
-	static GameObject GangResultCard(int k)
-	{
-		GameObject card = Node("GangMember" + k);
-		ModeCharacterDetails details = card.AddComponent<ModeCharacterDetails>();
-		float x = 0.2f + 0.3f * (k % 3);
-		details.CharacterBack = Picture("GangMember" + k + "Back", card, x, 0.55f, PortedInset(100, 130));
-		details.Character = Picture("GangMember" + k, card, x, 0.55f, PortedInset(88, 100));
-		details.CrossMark = Picture("GangMember" + k + "Cross", card, x, 0.55f, PortedInset(80, 70));
-		details.Selector = Picture("GangMember" + k + "Selector", card, x, 0.55f, PortedInset(108, 138));
-		return card;
 	}
 }

@@ -23,15 +23,7 @@ public static partial class Scenes
 		career.MemberCards = new GameObject[9];
 		for (int i = 0; i < career.MemberCards.Length; i++)
 		{
-			string member = "Member" + (i + 1);
-			float x = 0.17f + 0.3f * (i % 3);
-			GameObject card = Node(member);
-			ModeCharacterDetails details = card.AddComponent<ModeCharacterDetails>();
-			details.CharacterBack = Picture(member + "Back", card, x, 0.63f, new Rect(-110, -130, 110, 130));
-			details.Character = Picture(member + "Character", card, x, 0.63f, new Rect(-90, -110, 90, 110));
-			details.Selector = Picture(member + "Selector", card, x, 0.63f, new Rect(-116, -136, 116, 136));
-			details.CrossMark = Picture(member + "Cross", card, x, 0.63f, new Rect(-80, -72, 80, 72));
-			career.MemberCards[i] = Engine.MakePrefab(card);
+			career.MemberCards[i] = Engine.MakePrefab(GangMemberCard(i, 0.63f));
 		}
 
 		GameObject panelGo = Node("BottomPanel", careerGo, new Vector3(0, -0.4f, 0));
@@ -47,5 +39,22 @@ public static partial class Scenes
 		career.BottomPannel = panelGo;
 
 		Node("GuiPorting").AddComponent<GuiPorting>().DisableObjectListAfterPort = new GameObject[0];
+	}
+
+	/// <summary>
+	/// Gang member k's card (ModeCharacterDetails), at its slot on the gang screen: left, middle or
+	/// right of its city's three, at height y. The gang screen and the gang battle result copy it.
+	/// </summary>
+	static GameObject GangMemberCard(int k, float y)
+	{
+		string member = "GangMember" + k;
+		float x = 0.17f + 0.3f * (k % 3);
+		GameObject card = Node(member);
+		ModeCharacterDetails details = card.AddComponent<ModeCharacterDetails>();
+		details.CharacterBack = Picture(member + "Back", card, x, y, PortedInset(110, 130));
+		details.Character = Picture(member, card, x, y, PortedInset(90, 110));
+		details.Selector = Picture(member + "Selector", card, x, y, PortedInset(116, 136));
+		details.CrossMark = Picture(member + "Cross", card, x, y, PortedInset(80, 72));
+		return card;
 	}
 }

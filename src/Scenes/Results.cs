@@ -69,13 +69,4 @@ public static partial class Scenes
 		TopHud();
 		Node("GuiPorting").AddComponent<GuiPorting>().DisableObjectListAfterPort = new GameObject[0];
 	}
-
-	/// <summary>
-	/// An inset of a size at 480 x 320 that GuiPorting leaves centred on its point: porting doubles
-	/// the size on this screen but keeps the offset.
-	/// </summary>
-	static Rect PortedInset(float width, float height)
-	{
-		return new Rect(-width, -height, width, height);
-	}
 }

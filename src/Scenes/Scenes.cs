@@ -68,6 +68,15 @@ public static partial class Scenes
 		return picture;
 	}
 
+	/// <summary>
+	/// An inset of a size at 480 x 320 that GuiPorting leaves centred on its point: porting doubles
+	/// the size on this screen but keeps the offset.
+	/// </summary>
+	static Rect PortedInset(float width, float height)
+	{
+		return new Rect(-width, -height, width, height);
+	}
+
 	/// <summary>A GUIText at a viewport point.</summary>
 	static GUIText Label(string name, GameObject parent, float x, float y, string text, int fontSize)
 	{
