@@ -524,7 +524,7 @@ namespace UnityEngine
 		public static void Touch(TouchPhase phase, float x, float y)
 		{
 			Vector2 at = new Vector2(x, y);
-			nextTouch = new Touch { position = at, phase = phase, deltaPosition = at - heldTouch.position };
+			nextTouch = new Touch { position = at, phase = phase };
 		}
 
 		/// <summary>Lifts a held finger on the next frame.</summary>

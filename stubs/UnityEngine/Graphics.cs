@@ -2,7 +2,6 @@
 // Textures are blank; GUITexture and GUIText keep the rectangles and texts that the game lays out, so a
 // touch can hit them and the start can show them; cameras turn a touch into a ray.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -121,7 +120,6 @@ namespace UnityEngine
 		public bool orthographic;
 		public float orthographicSize = 5f;
 		public float fieldOfView = 60f;
-		public float depth;
 
 		public static Camera main
 		{
@@ -157,9 +155,7 @@ namespace UnityEngine
 		/// <summary>Where a collider shows on the screen through the first orthographic camera that sees it.</summary>
 		internal static Rect? ScreenRectOf(Collider collider)
 		{
-			List<Camera> cameras = new List<Camera>((Camera[])FindObjectsOfType(typeof(Camera)));
-			cameras.Sort((a, b) => b.depth.CompareTo(a.depth));
-			foreach (Camera cam in cameras)
+			foreach (Camera cam in (Camera[])FindObjectsOfType(typeof(Camera)))
 			{
 				if (!cam.enabled || !cam.orthographic) continue;
 				Vector3 min = cam.WorldToScreenPoint(collider.bounds.min), max = cam.WorldToScreenPoint(collider.bounds.max);

@@ -42,7 +42,6 @@ namespace UnityEngine
 		string playing;
 
 		public bool isPlaying { get { return playing != null; } }
-		public bool IsPlaying(string name) { return playing == name; }
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
@@ -66,18 +65,10 @@ namespace UnityEngine
 		public void Stop() { playing = null; }
 	}
 
-	/// <summary>Keeps the parameters that the game sets.</summary>
+	/// <summary>Runs the finish message's animation, which nothing draws.</summary>
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-
-		public void SetBool(string name, bool value) { bools[name] = value; }
-
-		public bool GetBool(string name)
-		{
-			bool value;
-			return bools.TryGetValue(name, out value) && value;
-		}
+		public void SetBool(string name, bool value) { }
 	}
 
 	public class ParticleEmitter : Component

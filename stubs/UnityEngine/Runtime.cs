@@ -42,7 +42,6 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
 	}
 
@@ -99,7 +98,6 @@ namespace UnityEngine
 		class Store
 		{
 			public Dictionary<string, int> Ints { get; set; } = new Dictionary<string, int>();
-			public Dictionary<string, float> Floats { get; set; } = new Dictionary<string, float>();
 			public Dictionary<string, string> Strings { get; set; } = new Dictionary<string, string>();
 		}
 
@@ -146,7 +144,6 @@ namespace UnityEngine
 		static void Set<T>(Dictionary<string, T> values, string key, T value)
 		{
 			Data.Ints.Remove(key);
-			Data.Floats.Remove(key);
 			Data.Strings.Remove(key);
 			values[key] = value;
 			Save();
@@ -154,8 +151,6 @@ namespace UnityEngine
 
 		public static int GetInt(string key) { return Get(Data.Ints, key, 0); }
 		public static void SetInt(string key, int value) { Set(Data.Ints, key, value); }
-		public static float GetFloat(string key) { return Get(Data.Floats, key, 0f); }
-		public static void SetFloat(string key, float value) { Set(Data.Floats, key, value); }
 		public static string GetString(string key) { return Get(Data.Strings, key, string.Empty); }
 		public static void SetString(string key, string value) { Set(Data.Strings, key, value); }
 
