@@ -53,6 +53,12 @@ public sealed class GameSession : IDisposable
 
 	public Singleton Singleton { get { return Find<Singleton>("Singleton"); } }
 
+	/// <summary>The text of the GUIText of that name.</summary>
+	public string Text(string name)
+	{
+		return Find<GUIText>(name).text;
+	}
+
 	static void RestoreStatics()
 	{
 		Assembly game = typeof(Singleton).Assembly;

@@ -34,11 +34,6 @@ public class GarageTests
 		return game;
 	}
 
-	static string Text(GameSession game, string name)
-	{
-		return game.Find<GUIText>(name).text;
-	}
-
 	[Fact]
 	public void HomeFadesInTheBikeInUseWithItsNameLevelAndMoney()
 	{
@@ -50,11 +45,11 @@ public class GarageTests
 			Assert.NotNull(GameObject.Find("Bike1(Clone)"));
 			Assert.Null(GameObject.Find("Bike0(Clone)"));
 			Assert.Null(GameObject.Find("GarageBuyButtons"));
-			Assert.Equal("ROYALE", Text(game, "MiddelCarName"));
-			Assert.Equal("GARAGE", Text(game, "ScreenNameText"));
-			Assert.Equal("1", Text(game, "LevelText"));
-			Assert.Equal("1200", Text(game, "DollarText"));
-			Assert.Equal("2", Text(game, "GoldText"));
+			Assert.Equal("ROYALE", game.Text("MiddelCarName"));
+			Assert.Equal("GARAGE", game.Text("ScreenNameText"));
+			Assert.Equal("1", game.Text("LevelText"));
+			Assert.Equal("1200", game.Text("DollarText"));
+			Assert.Equal("2", game.Text("GoldText"));
 			Assert.Null(GameObject.Find("ThumbUp"));
 
 			game.Singleton.SetDollarCurrency(50000);
@@ -71,22 +66,22 @@ public class GarageTests
 		using (GameSession game = ArriveInGarage())
 		{
 			game.Play("wait 1", Upgrades, "wait 1");
-			Assert.Equal("UPGRADES", Text(game, "ScreenNameText"));
-			Assert.Equal("400", Text(game, "DollarValue"));
-			Assert.Equal("260", Text(game, "PowerValue"));
-			Assert.Equal("60", Text(game, "PowerChange"));
+			Assert.Equal("UPGRADES", game.Text("ScreenNameText"));
+			Assert.Equal("400", game.Text("DollarValue"));
+			Assert.Equal("260", game.Text("PowerValue"));
+			Assert.Equal("60", game.Text("PowerChange"));
 			Assert.NotNull(GameObject.Find("Stars0"));
 
 			game.Play(Buy, "wait 0.1");
-			Assert.InRange(int.Parse(Text(game, "DollarText")), 801, 1199);
+			Assert.InRange(int.Parse(game.Text("DollarText")), 801, 1199);
 			game.Play("wait 1");
-			Assert.Equal("800", Text(game, "DollarText"));
-			Assert.Equal("320", Text(game, "PowerValue"));
+			Assert.Equal("800", game.Text("DollarText"));
+			Assert.Equal("320", game.Text("PowerValue"));
 			Assert.NotNull(GameObject.Find("Stars1"));
 
 			game.Launch();
 			game.Play("wait 8", Dealers, "wait 1.5");
-			Assert.Equal("260", Text(game, "PowerValue"));
+			Assert.Equal("260", game.Text("PowerValue"));
 			Assert.Equal(1, CarProperties.CarValues[0].EngineLevel);
 			Assert.Empty(Engine.Errors);
 		}
@@ -98,18 +93,18 @@ public class GarageTests
 		using (GameSession game = ArriveInGarage(s => s.SetDollarCurrency(60000)))
 		{
 			game.Play("wait 1", Dealers, "wait 1", Item1, "wait 1.5");
-			Assert.Equal("ROYALE", Text(game, "MiddelCarName"));
-			Assert.Equal("50000", Text(game, "DollarValue"));
+			Assert.Equal("ROYALE", game.Text("MiddelCarName"));
+			Assert.Equal("50000", game.Text("DollarValue"));
 			game.Play(Buy, "wait 1");
 			Assert.Contains("[analytics] Times Car1Unlocked", game.Output);
-			Assert.Equal("10000", Text(game, "DollarText"));
+			Assert.Equal("10000", game.Text("DollarText"));
 			Assert.Equal(1, game.Singleton.GetUserSelectedCar());
 
 			game.Play("tap 20 50", "wait 1.5");	// bike 0, now left of the selector
-			Assert.Equal("O W N E D", Text(game, "BuyTitle"));
+			Assert.Equal("O W N E D", game.Text("BuyTitle"));
 			game.Play(Drive, "wait 1");
 			Assert.Equal(0, game.Singleton.GetUserSelectedCar());
-			Assert.Equal("GARAGE", Text(game, "ScreenNameText"));
+			Assert.Equal("GARAGE", game.Text("ScreenNameText"));
 
 			game.Launch();
 			game.Play("wait 1");
@@ -133,9 +128,9 @@ public class GarageTests
 
 			game.Play("tap 160 212", "wait 1.5");
 			Assert.Equal(3, game.Singleton.GetUserSelectedCar());
-			Assert.Equal("ZOOMER", Text(game, "MiddelCarName"));
+			Assert.Equal("ZOOMER", game.Text("MiddelCarName"));
 			Assert.Null(GameObject.Find("OwnedCarScreen"));
-			Assert.Equal("GARAGE", Text(game, "ScreenNameText"));
+			Assert.Equal("GARAGE", game.Text("ScreenNameText"));
 			Assert.Empty(Engine.Errors);
 		}
 	}
@@ -146,7 +141,7 @@ public class GarageTests
 		using (GameSession game = ArriveInGarage())
 		{
 			game.Play("wait 1", Customize, "wait 1");
-			Assert.Equal("CUSTOMIZE", Text(game, "ScreenNameText"));
+			Assert.Equal("CUSTOMIZE", game.Text("ScreenNameText"));
 			Assert.Equal(1, game.Singleton.GetCarCustomizedColor(0));
 			game.Play(Item2, "wait 1");
 			Assert.Equal(3, game.Singleton.GetCarCustomizedColor(0));
@@ -161,9 +156,9 @@ public class GarageTests
 		using (GameSession game = ArriveInGarage())
 		{
 			game.Play("wait 1", Upgrades, "wait 1", "key Escape", "wait 1");
-			Assert.Equal("GARAGE", Text(game, "ScreenNameText"));
+			Assert.Equal("GARAGE", game.Text("ScreenNameText"));
 			game.Play(Dealers, "wait 1", Back, "wait 1");
-			Assert.Equal("GARAGE", Text(game, "ScreenNameText"));
+			Assert.Equal("GARAGE", game.Text("ScreenNameText"));
 			Assert.False(game.Find<GUITexture>("BackKey").enabled);
 
 			game.Play(Sound);
@@ -174,7 +169,7 @@ public class GarageTests
 
 			game.Play(Settings, Upgrades);
 			Assert.Equal(0f, Time.timeScale);
-			Assert.Equal("GARAGE", Text(game, "ScreenNameText"));
+			Assert.Equal("GARAGE", game.Text("ScreenNameText"));
 			game.Play(Credits, Privacy, Back);
 			Assert.Equal(1f, Time.timeScale);
 			Assert.Null(GameObject.Find("SettingsPopUp"));
@@ -199,7 +194,7 @@ public class GarageTests
 			Assert.Null(GameObject.Find("PurchaseScreen"));
 			Assert.Equal(MenuManager.States.Home, MenuManager.GameState);
 			game.Play(Upgrades, "wait 1");
-			Assert.Equal("UPGRADES", Text(game, "ScreenNameText"));
+			Assert.Equal("UPGRADES", game.Text("ScreenNameText"));
 			Assert.Empty(Engine.Errors);
 		}
 	}
@@ -222,8 +217,8 @@ public class GarageTests
 		{
 			game.Play("wait 1", WatchVideo, "wait 1");
 			Assert.Contains("[ads] Unity Ads rewardedVideoZone shown and watched", game.Output);
-			Assert.Equal("+75", Text(game, "MoneyText"));
-			Assert.Equal("1275", Text(game, "DollarText"));
+			Assert.Equal("+75", game.Text("MoneyText"));
+			Assert.Equal("1275", game.Text("DollarText"));
 
 			GameObject icon = GameObject.Find("WatchVideoIcon");
 			icon.GetComponent<RewardedVideoManager>().enabled = false;
@@ -231,7 +226,7 @@ public class GarageTests
 			game.Singleton.SetPlayerCurrentLevel(20);
 			game.Play("wait 0.1", WatchVideo, "wait 1");
 			Assert.Contains("[ads] AdColony rewarded video garage-zone shown and watched", game.Output);
-			Assert.Equal("+150", Text(game, "MoneyText"));
+			Assert.Equal("+150", game.Text("MoneyText"));
 			Assert.Equal(1425, game.Singleton.GetDollarCurrency());
 			Assert.Empty(Engine.Errors);
 		}
@@ -243,16 +238,16 @@ public class GarageTests
 		using (GameSession game = ArriveInGarage())
 		{
 			game.Play("wait 1", Upgrades, "wait 1", Item4, "wait 1");	// body
-			Assert.Equal("300", Text(game, "DollarValue"));
-			Assert.Equal("-105", Text(game, "WeightChange"));
-			Assert.Equal("-5", Text(game, "GripChange"));
+			Assert.Equal("300", game.Text("DollarValue"));
+			Assert.Equal("-105", game.Text("WeightChange"));
+			Assert.Equal("-5", game.Text("GripChange"));
 			Assert.Equal("RedArrow", game.Find<GUITexture>("GripArrow").texture.name);
 			Assert.False(game.Find<GUIText>("PowerChange").enabled);
 
 			game.Play(Item1, "wait 1");	// nitro, now beside the body
-			Assert.Equal("350", Text(game, "DollarValue"));
+			Assert.Equal("350", game.Text("DollarValue"));
 			Assert.False(game.Find<GUIText>("WeightChange").enabled);
-			Assert.Equal("Nitro , the last resort\nto gain instant speed", Text(game, "UpgradeDescription"));
+			Assert.Equal("Nitro , the last resort\nto gain instant speed", game.Text("UpgradeDescription"));
 		}
 	}
 
@@ -279,7 +274,7 @@ public class GarageTests
 		using (GameSession game = ArriveInGarage())
 		{
 			game.Play("wait 1", Dealers, "wait 1", Item1, "wait 1.5", Buy, "wait 0.5");
-			Assert.Equal("Insufficient Coins!!", Text(game, "PopupTitle"));
+			Assert.Equal("Insufficient Coins!!", game.Text("PopupTitle"));
 			Assert.Equal(1200, game.Singleton.GetDollarCurrency());
 			Assert.Equal(50000, CarProperties.CarValues[1].CostDollar);
 			game.Play("wait 2.5");
@@ -293,9 +288,9 @@ public class GarageTests
 		using (GameSession game = ArriveInGarage(s => s.SetDollarCurrency(100000)))
 		{
 			game.Play("wait 1", Dealers, "wait 1", Item2, "wait 1.5");
-			Assert.Equal("Required Level : 2", Text(game, "ReqLevelText"));
+			Assert.Equal("Required Level : 2", game.Text("ReqLevelText"));
 			game.Play(Buy, "wait 0.5");
-			Assert.Equal("Experience Level Is Low!", Text(game, "PopupTitle"));
+			Assert.Equal("Experience Level Is Low!", game.Text("PopupTitle"));
 			Assert.Equal(100000, game.Singleton.GetDollarCurrency());
 			Assert.Equal(75000, CarProperties.CarValues[2].CostDollar);
 		}

@@ -34,7 +34,8 @@ public class ModeTests
 		return GameObject.Find(name).transform.position.y;
 	}
 
-	static string Text(GameSession game, string name)
+	/// <summary>The text of a GUIText that is shown, else null.</summary>
+	static string ShownText(GameSession game, string name)
 	{
 		GUIText label = game.Find<GUIText>(name);
 		return label.enabled ? label.text : null;
@@ -52,8 +53,8 @@ public class ModeTests
 			Tap(game, "BeatTime");
 			Assert.Equal(0f, PanelY(game, "BeatTimePanel"));
 			Assert.Equal(-0.4f, PanelY(game, "StreetRacePanel"));
-			Assert.Equal("2.00", Text(game, "BeatTimeTime"));
-			Assert.Equal("1/4 Miles", Text(game, "BeatTimeDistance"));
+			Assert.Equal("2.00", ShownText(game, "BeatTimeTime"));
+			Assert.Equal("1/4 Miles", ShownText(game, "BeatTimeDistance"));
 			Tap(game, "BackKey");
 			Assert.Equal(1, Application.loadedLevel);
 			Assert.Empty(Engine.Errors);
@@ -66,10 +67,10 @@ public class ModeTests
 		using (GameSession game = ModeSelection(0, true))
 		{
 			Tap(game, "StreetRace");
-			Assert.Equal("800", Text(game, "StreetRaceReward"));
+			Assert.Equal("800", ShownText(game, "StreetRaceReward"));
 			Tap(game, "Hard");
 			Tap(game, "HalfMile");
-			Assert.Equal("1600", Text(game, "StreetRaceReward"));
+			Assert.Equal("1600", ShownText(game, "StreetRaceReward"));
 			Tap(game, "StreetRaceRace");
 			Assert.Equal(4, Application.loadedLevel);
 			Singleton singleton = game.Singleton;
@@ -104,7 +105,7 @@ public class ModeTests
 		using (GameSession game = ModeSelection(0, true))
 		{
 			Tap(game, "GangBattle");
-			Assert.Equal("18000", Text(game, "GangBattleReward"));
+			Assert.Equal("18000", ShownText(game, "GangBattleReward"));
 			Assert.Equal("GangLogo0", game.Find<GUITexture>("GangBattleLogo").texture.name);
 			Tap(game, "GangBattleRace");
 			Assert.Equal(3, Application.loadedLevel);
@@ -116,10 +117,10 @@ public class ModeTests
 			Assert.Equal(1000, singleton.GetLostAmount());
 
 			game.Play("wait 6");
-			Assert.StartsWith("Robert is a legend", Text(game, "StoryText"));
-			Assert.Equal("231", Text(game, "CPIText"));
-			Assert.Equal("1/4 Mile", Text(game, "DistanceText"));
-			Assert.Equal("18000", Text(game, "RewardAmountText"));
+			Assert.StartsWith("Robert is a legend", ShownText(game, "StoryText"));
+			Assert.Equal("231", ShownText(game, "CPIText"));
+			Assert.Equal("1/4 Mile", ShownText(game, "DistanceText"));
+			Assert.Equal("18000", ShownText(game, "RewardAmountText"));
 			Assert.StartsWith("You smoked Robert", singleton.DefeatGangDialogue);
 			Assert.True(game.Find<GUITexture>("GangMember0Selector").enabled);
 			Assert.False(game.Find<GUITexture>("GangMember1Selector").enabled);
@@ -144,29 +145,29 @@ public class ModeTests
 			Assert.Equal(Color.yellow, game.Find<GUITexture>("London").color);
 
 			Tap(game, "NewYork");
-			Assert.StartsWith("Congratulations!", Text(game, "CityMessage"));
+			Assert.StartsWith("Congratulations!", ShownText(game, "CityMessage"));
 			Assert.True(game.Find<GUITexture>("NewYorkGangster").enabled);
 			Assert.False(indicator.activeSelf);
 			Tap(game, "GangBattle");
 			Assert.Equal(-0.4f, PanelY(game, "GangBattlePanel"));
 			Tap(game, "Tokyo");
-			Assert.StartsWith("To compete with Tokyo", Text(game, "CityMessage"));
+			Assert.StartsWith("To compete with Tokyo", ShownText(game, "CityMessage"));
 			Assert.True(game.Find<GUITexture>("TokyoGangster").enabled);
 
 			Tap(game, "London");
-			Assert.Null(Text(game, "CityMessage"));
+			Assert.Null(ShownText(game, "CityMessage"));
 			Assert.True(indicator.activeSelf);
 			Tap(game, "StreetRace");
-			Assert.Equal("1760", Text(game, "StreetRaceReward"));
+			Assert.Equal("1760", ShownText(game, "StreetRaceReward"));
 			Tap(game, "GangBattle");
 			Assert.Equal(0f, PanelY(game, "GangBattlePanel"));
-			Assert.Equal("48000", Text(game, "GangBattleReward"));
+			Assert.Equal("48000", ShownText(game, "GangBattleReward"));
 			Tap(game, "GangBattleRace");
 			Assert.Equal(9, game.Singleton.GetAiCarSpwanId());
 			Assert.Equal(2200, game.Singleton.GetLostAmount());
 
 			game.Play("wait 6");
-			Assert.StartsWith("So you want to challenge Victor", Text(game, "StoryText"));
+			Assert.StartsWith("So you want to challenge Victor", ShownText(game, "StoryText"));
 			Assert.True(game.Find<GUITexture>("GangMember3Cross").enabled);
 			Assert.False(game.Find<GUITexture>("GangMember4Cross").enabled);
 			Assert.Equal(0.47f, GameObject.Find("Pointer").transform.position.x, 3);
@@ -190,7 +191,7 @@ public class ModeTests
 			Tap(game, "London");
 			game.Play("key Escape", "wait 1");
 			Assert.Equal(-0.4f, PanelY(game, "StreetRacePanel"));
-			Assert.Null(Text(game, "CityMessage"));
+			Assert.Null(ShownText(game, "CityMessage"));
 			Assert.Equal(2, Application.loadedLevel);
 
 			Tap(game, "GangBattle");

@@ -53,11 +53,6 @@ public class ResultTests
 		Assert.Equal(level, Application.loadedLevel);
 	}
 
-	static string Text(GameSession game, string name)
-	{
-		return game.Find<GUIText>(name).text;
-	}
-
 	[Fact]
 	public void ResultsCountTheTimesShowTheStatsSlideTheBarsAndCreditTheTotalOnce()
 	{
@@ -65,21 +60,21 @@ public class ResultTests
 		{
 			Singleton race = Results(game, 1, true);
 			game.Play("wait 0.3");
-			Assert.NotEqual("12.400 s", Text(game, "PlayerTime"));
+			Assert.NotEqual("12.400 s", game.Text("PlayerTime"));
 			Assert.Null(GameObject.Find("BoxOpen"));
 
 			game.Play("wait 3");
-			Assert.Equal("12.400 s", Text(game, "PlayerTime"));
-			Assert.Equal("13.100 s", Text(game, "AiTime"));
-			Assert.Equal("182", Text(game, "PlayerTopSpeed"));
-			Assert.Equal("6.10 s", Text(game, "PlayerHundred"));
-			Assert.Equal("  -", Text(game, "AiHundred"));
+			Assert.Equal("12.400 s", game.Text("PlayerTime"));
+			Assert.Equal("13.100 s", game.Text("AiTime"));
+			Assert.Equal("182", game.Text("PlayerTopSpeed"));
+			Assert.Equal("6.10 s", game.Text("PlayerHundred"));
+			Assert.Equal("  -", game.Text("AiHundred"));
 			Assert.Equal("Winner", game.Find<GUITexture>("PlayerBadge").texture.name);
 			Assert.Equal("Loser", game.Find<GUITexture>("AiBadge").texture.name);
 			Assert.Equal("BoxOpening3", game.Find<GUITexture>("BoxOpen").texture.name);
 			Assert.Equal(0.75f, game.Find<GUITexture>("TotalBar").transform.position.x, 3);
-			Assert.Equal("2000", Text(game, "TotalText"));
-			Assert.Equal("3200", Text(game, "DollarText"));
+			Assert.Equal("2000", game.Text("TotalText"));
+			Assert.Equal("3200", game.Text("DollarText"));
 			Assert.Equal(1, race.GetNumberOfGamesPlayed());
 
 			game.Play("tap 300 300", "wait 1");
@@ -100,7 +95,7 @@ public class ResultTests
 			Assert.Null(GameObject.Find("ContinueButton"));
 
 			game.Play("wait 6");
-			Assert.Equal("You smoked him.", Text(game, "OpponentText"));
+			Assert.Equal("You smoked him.", game.Text("OpponentText"));
 			Assert.True(game.Find<GUITexture>("GangMember0Cross").enabled);
 			Assert.Equal(0.37f, GameObject.Find("GangMember2Back").transform.position.x, 3);
 			Goes(game, Continue, 1);
@@ -121,7 +116,7 @@ public class ResultTests
 			for (int i = 0; i < cases.GetLength(0); i++)
 			{
 				Results(game, cases[i, 0], cases[i, 1] == 1, 2000, cases[i, 2]);
-				Assert.Equal(cases[i, 3].ToString(), Text(game, "RewardText"));
+				Assert.Equal(cases[i, 3].ToString(), game.Text("RewardText"));
 			}
 			Assert.Equal(1, game.Singleton.GetNumberOfOpponentsDefeated());
 			Assert.Equal(2, Singleton.PlayerGameCount_Win);
@@ -139,15 +134,15 @@ public class ResultTests
 			race.NumberOfPerfectShifts = 3;
 			race.NumberOfGoodShifts = 1;
 			Results(game, 1, true, 2000);
-			Assert.Equal(new[] { "35", "21", "6", "2062" }, new[] { Text(game, "PerfectStartText"), Text(game, "PerfectShiftText"), Text(game, "GoodShiftText"), Text(game, "TotalText") });
+			Assert.Equal(new[] { "35", "21", "6", "2062" }, new[] { game.Text("PerfectStartText"), game.Text("PerfectShiftText"), game.Text("GoodShiftText"), game.Text("TotalText") });
 
 			Singleton.isGamePlayTutorialShown = true;
 			Results(game, 1, true, 2000);
-			Assert.Equal(new[] { "140", "84", "24", "2248" }, new[] { Text(game, "PerfectStartText"), Text(game, "PerfectShiftText"), Text(game, "GoodShiftText"), Text(game, "TotalText") });
+			Assert.Equal(new[] { "140", "84", "24", "2248" }, new[] { game.Text("PerfectStartText"), game.Text("PerfectShiftText"), game.Text("GoodShiftText"), game.Text("TotalText") });
 
 			race.isPefectStart = 0;
 			Results(game, 0, true, 18000);
-			Assert.Equal(new[] { "0", "63", "18" }, new[] { Text(game, "PerfectStartText"), Text(game, "PerfectShiftText"), Text(game, "GoodShiftText") });
+			Assert.Equal(new[] { "0", "63", "18" }, new[] { game.Text("PerfectStartText"), game.Text("PerfectShiftText"), game.Text("GoodShiftText") });
 		}
 	}
 
@@ -211,7 +206,7 @@ public class ResultTests
 			Results(game, 0, true, 23000);
 			Application.LoadLevel(7);
 			game.Play("wait 3.5");
-			Assert.Equal("Congratulations! London City is ready for race Battle!", Text(game, "TitleText"));
+			Assert.Equal("Congratulations! London City is ready for race Battle!", game.Text("TitleText"));
 			Assert.True(game.Find<GUITexture>("GangLogo1").enabled);
 			Assert.False(game.Find<GUITexture>("GangLogo2").enabled);
 			game.Play("wait 4");
@@ -222,7 +217,7 @@ public class ResultTests
 			Results(game, 0, true, 23000);
 			Application.LoadLevel(7);
 			game.Play("wait 7");
-			Assert.Equal(string.Empty, Text(game, "TitleText"));
+			Assert.Equal(string.Empty, game.Text("TitleText"));
 			Assert.False(game.Find<GUITexture>("GangLogo1").enabled);
 			Assert.Equal(0.12f, GameObject.Find("GangMember3Back").transform.position.x, 3);
 			Assert.True(GameObject.Find("ContinueButton").activeInHierarchy);
@@ -230,7 +225,7 @@ public class ResultTests
 			Results(game, 0, false, 23000);
 			Application.LoadLevel(7);
 			game.Play("wait 0.1");
-			Assert.False(string.IsNullOrEmpty(Text(game, "OpponentText")));
+			Assert.False(string.IsNullOrEmpty(game.Text("OpponentText")));
 			Assert.True(game.Find<GUITexture>("GangMember5Selector").enabled);
 			Assert.Equal(0.17f, GameObject.Find("GangMember5Back").transform.position.x, 3);
 			Goes(game, Continue, 1);
