@@ -220,9 +220,10 @@ public class CarController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Cuts AccelerationFactor by factor * k, with k = 0.2 for 0, none for 1, 0.1 for 2 and 0.5 for
-	/// 3 or more; negative status changes nothing. Example: factor 1000, status 3 gives 1000 - 1000
-	/// * 0.5 = 500. Cuts compound over shifts.
+	/// Cuts AccelerationFactor by factor / currentRatio * k, with k = 0.2 for 0, none for 1, 0.1
+	/// for 2 and 0.5 for 3 or more; negative status changes nothing. Example: factor 1000, ratio 4,
+	/// status 3 gives 1000 - 250 * 0.5 = 875. Cuts compound over shifts, and the ratio must be
+	/// nonzero.
 	/// </summary>
 	public void UpdateAccelrationValue( int GearStatus_ ) {
 
@@ -230,7 +231,7 @@ public class CarController : MonoBehaviour {
 			switch( GearStatus_ ) {
 
 			case 0:
-				carSpecObj.GetEngineObj().AccelerationFactor-=carSpecObj.GetEngineObj().AccelerationFactor*0.2f;
+				carSpecObj.GetEngineObj().AccelerationFactor-=carSpecObj.GetEngineObj().AccelerationFactor/carSpecObj.GetEngineObj().gearRatios[carSpecObj.GetEngineObj().currentGear]*0.2f;
 				break;
 
 			case 1:
@@ -238,15 +239,15 @@ public class CarController : MonoBehaviour {
 				break;
 
 			case 2:
-				carSpecObj.GetEngineObj().AccelerationFactor-=carSpecObj.GetEngineObj().AccelerationFactor*0.1f;
+				carSpecObj.GetEngineObj().AccelerationFactor-=carSpecObj.GetEngineObj().AccelerationFactor/carSpecObj.GetEngineObj().gearRatios[carSpecObj.GetEngineObj().currentGear]*0.1f;
 				break;
 
 			case 3:
-				carSpecObj.GetEngineObj().AccelerationFactor-=carSpecObj.GetEngineObj().AccelerationFactor*0.5f;
+				carSpecObj.GetEngineObj().AccelerationFactor-=carSpecObj.GetEngineObj().AccelerationFactor/carSpecObj.GetEngineObj().gearRatios[carSpecObj.GetEngineObj().currentGear]*0.5f;
 				break;		
 
 			default:
-				carSpecObj.GetEngineObj().AccelerationFactor-=carSpecObj.GetEngineObj().AccelerationFactor*0.5f;
+				carSpecObj.GetEngineObj().AccelerationFactor-=carSpecObj.GetEngineObj().AccelerationFactor/carSpecObj.GetEngineObj().gearRatios[carSpecObj.GetEngineObj().currentGear]*0.5f;
 				break;
 			};
 		}

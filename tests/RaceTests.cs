@@ -215,7 +215,7 @@ public class RaceTests
 			float factor = engine.AccelerationFactor;
 			Assert.Equal(3, player.GearUp());
 			Assert.Equal(1, engine.currentGear);
-			Assert.Equal(factor * 0.5f, engine.AccelerationFactor, 3);
+			Assert.Equal(factor - factor / engine.gearRatios[1] * 0.5f, engine.AccelerationFactor, 3);
 			Assert.Equal(1, changes);
 
 			float[] laterRpm = { 54, 59, 64, 69, 81, 84, 86 };
@@ -252,6 +252,25 @@ public class RaceTests
 			game.Play("wait 0.3", "up");
 			Assert.Equal(1, game.Singleton.isPefectStart);
 			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void AfterAWinTheRivalFarBehindIsTimedFromWhereItWas()
+	{
+		using (GameSession game = RaceStarted(new GameSession()))
+		{
+			WaitForGreen(game);
+			Rigidbody rival = game.Find<Rigidbody>("VehicleAi");
+			rival.transform.position = new Vector3(rival.transform.position.x, 0, 400f);
+			rival.isKinematic = true;
+			Rigidbody player = game.Find<Rigidbody>("VehiclePlayer");
+			player.transform.position = new Vector3(player.transform.position.x, 0, 1595.5f);
+			player.velocity = new Vector3(0, 0, 60f);
+			WaitForResults(game, 8);
+			Singleton race = game.Singleton;
+			Assert.True(race.isPlayerFirst);
+			Assert.Equal(race.PlayerFinishTime * (2f - 400f / 1600f), race.AiFinishTime, 4);
 		}
 	}
 

@@ -27,8 +27,8 @@ public static partial class Scenes
 		manager.CameraManagerObj = Engine.MakePrefab(RaceCameras());
 		manager.HudObj = Engine.MakePrefab(RaceHud());
 
-		manager.CarPictureSpwanPos = Node("CarPictureSpwanPos", managerGo, new Vector3(0, 0, -100f)).transform;
-		manager.ScreenshotCamera = Node("ScreenshotCamera", managerGo, new Vector3(0, 1.5f, -94f));
+		manager.CarPictureSpwanPos = Node("CarPictureSpwanPos", managerGo, new Vector3(0, 0, 4000f)).transform;
+		manager.ScreenshotCamera = Node("ScreenshotCamera", managerGo, new Vector3(0, 1.5f, 4006f));
 		manager.ScreenshotCamera.transform.LookAt(manager.CarPictureSpwanPos);
 		manager.ScreenshotCamera.AddComponent<Camera>();
 		manager.ScreenshotCamera.AddComponent<ScreenCapture>();

@@ -63,7 +63,7 @@ public static partial class Scenes
 		CarSpecifications spec = bike.AddComponent<CarSpecifications>();
 		spec.CarNumber = id;
 		spec.engine = new CarSpecifications.Engine();
-		spec.engine.gearRatios = new float[] { 0.5f, 0.35f, 0.24f, 0.17f, 0.115f, 0.08f };
+		spec.engine.gearRatios = new float[] { 15.8f, 11f, 7.6f, 5.4f, 3.6f, 2.5f };
 		spec.engine.maxRPM = id < 10 ? BikeMaxRPM[id] : 8000f;
 		spec.engine.minRPM = 800f;
 		spec.engine.AccelerationFactor = 200f;
@@ -93,7 +93,7 @@ public static partial class Scenes
 	{
 		CarSpecifications.Wheel wheel = new CarSpecifications.Wheel();
 		wheel.collider = Node(name + "Collider", bike, at).AddComponent<WheelCollider>();
-		wheel.collider.radius = 0.036f;
+		wheel.collider.radius = 1.14f;
 		wheel.transform = Node(name, bike, at).transform;
 		wheel.psSmoke = Node(name + "Smoke", wheel.transform.gameObject).AddComponent<ParticleSystem>();
 		wheel.isFront = isFront;

@@ -2,6 +2,8 @@
 // rigidbody moves along its forward axis, pushed by the motorTorque of its wheel colliders over their
 // radius and its mass; each wheel reports the rpm of that speed; an object that enters a trigger
 // collider calls OnTriggerEnter on the scripts of both. Rays hit the box colliders of active objects.
+// Mass is taken in grams (kilograms = mass / 1000), since the game sets a rigidbody's mass from a
+// bike's weight, which CarProperties gives in grams.
 using System;
 using System.Collections.Generic;
 
@@ -146,7 +148,7 @@ namespace UnityEngine
 				}
 				Vector3 forward = body.transform.forward;
 				float speed = Vector3.Dot(body.velocity, forward);
-				foreach (WheelCollider wheel in wheels) speed += wheel.motorTorque / wheel.radius / body.mass * dt;
+				foreach (WheelCollider wheel in wheels) speed += wheel.motorTorque / wheel.radius / (body.mass / 1000f) * dt;
 				body.velocity = forward * speed;
 				body.transform.position += body.velocity * dt;
 				foreach (WheelCollider wheel in wheels) wheel.rpm = speed / (2f * Mathf.PI * wheel.radius) * 60f;
