@@ -37,7 +37,7 @@ public class GarageTests
 	[Fact]
 	public void HomeFadesInTheBikeInUseWithItsNameLevelAndMoney()
 	{
-		using (GameSession game = ArriveInGarage(s => { s.DollarCost_MemorySave(1, 0); s.SetUserSelectedCar(1); }))
+		using (GameSession game = ArriveInGarage(s => { s.DollarCost_MemorySave(1, 0); s.SetUserSelectedCar(1); s.SetNumberOfGamesPlayed(1); }))
 		{
 			Assert.True(game.Find<GUITexture>("FaderTexture").enabled);
 			game.Play("wait 1");
@@ -48,6 +48,7 @@ public class GarageTests
 			Assert.Equal("ROYALE", game.Text("MiddelCarName"));
 			Assert.Equal("GARAGE", game.Text("ScreenNameText"));
 			Assert.Equal("1", game.Text("LevelText"));
+			Assert.Equal(43.25f, game.Find<GUITexture>("LevelBar").pixelInset.width, 2);	// 1 of 2 games, ported as in scene 2
 			Assert.Equal("1200", game.Text("DollarText"));
 			Assert.Equal("2", game.Text("GoldText"));
 			Assert.Null(GameObject.Find("ThumbUp"));

@@ -9,16 +9,17 @@ public static partial class Scenes
 	static readonly int[] BikeRequiredLevel = { 1, 1, 2, 3, 4, 5, 6, 8, 10, 12 };
 
 	/// <summary>
-	/// Scene 1: the garage. GuiPorting comes first, so the GUI is scaled before the other scripts
-	/// start and hide their parts.
+	/// Scene 1: the garage. GuiPorting comes after the top bar, which sets its level bar first, as in
+	/// scenes 2 and 6, and before the other scripts, so the GUI is scaled before they start and hide
+	/// their parts.
 	/// </summary>
 	static void Garage()
 	{
-		GuiPorting porting = Node("GuiPorting").AddComponent<GuiPorting>();
 		GameObject cameraGo = Node("Main Camera");
 		Camera camera = cameraGo.AddComponent<Camera>();
 		camera.orthographic = true;
 		TopHud();
+		GuiPorting porting = Node("GuiPorting").AddComponent<GuiPorting>();
 		CarListObject();
 
 		GUITexture fader = Picture("FaderTexture", null, 0f, 0f, new Rect(0, 0, 480, 320));
