@@ -149,14 +149,15 @@ public class ResultRightStat : MonoBehaviour
 				return singletonObj.GetRewardAmount();
 			else
 			{
-				// An unlisted difficulty keeps the factor at 0, so a loss pays nothing. For
-				// example, a reward of 2000 at level 1 pays 360.
+				// Difficulty 1 to 3, as ModeStreetRace stores it; an unlisted difficulty keeps the
+				// factor at 0, so a loss pays nothing. For example, a reward of 2000 at difficulty 2
+				// pays 360.
 				float defeatedRewardFactor = 0;
-				if(singletonObj.GetModeDifficultyLevel() == 0)
-					defeatedRewardFactor = 0.20f;
 				if(singletonObj.GetModeDifficultyLevel() == 1)
-					defeatedRewardFactor = 0.18f;
+					defeatedRewardFactor = 0.20f;
 				if(singletonObj.GetModeDifficultyLevel() == 2)
+					defeatedRewardFactor = 0.18f;
+				if(singletonObj.GetModeDifficultyLevel() == 3)
 					defeatedRewardFactor = 0.14f;
 				
 				return (int)(singletonObj.GetRewardAmount() * defeatedRewardFactor);

@@ -84,7 +84,7 @@ public class ResultScreenManager : MonoBehaviour
 						}
 					}
 					
-					if(singletonObj.GetUserSelectedMode() == 1)
+					if(singletonObj.GetUserSelectedMode() != 0)
 					{
 						//RestartButton
 						if(RestartButton.HitTest(Input.GetTouch(0).position) && RestartButton.enabled)

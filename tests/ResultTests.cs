@@ -111,7 +111,7 @@ public class ResultTests
 			int[,] cases = {
 				// mode, win, difficulty, reward shown
 				{ 0, 1, 1, 2000 }, { 0, 0, 1, 270 },	// a gang loss pays 18 % of the street race's reward
-				{ 1, 1, 2, 2000 }, { 1, 0, 0, 400 }, { 1, 0, 1, 360 }, { 1, 0, 2, 280 }, { 2, 0, 3, 0 },
+				{ 1, 1, 2, 2000 }, { 1, 0, 1, 400 }, { 1, 0, 2, 360 }, { 1, 0, 3, 280 }, { 2, 0, 0, 0 },
 			};
 			for (int i = 0; i < cases.GetLength(0); i++)
 			{
@@ -177,6 +177,9 @@ public class ResultTests
 			Assert.Equal(1, Singleton.RestartCount);
 			Results(game, 1, false);
 			Assert.Equal(0, Singleton.RestartCount);
+			Results(game, 2, false);	// beat time offers Restart too
+			game.Play("wait 3");
+			Goes(game, Restart, 5);
 		}
 		using (GameSession game = Launched(false))
 		{
