@@ -7,8 +7,6 @@ namespace UnityEngine
 {
 	public class Texture : Object
 	{
-		public int width { get; protected set; }
-		public int height { get; protected set; }
 	}
 
 	/// <summary>A blank picture of a size; ReadPixels only records that the screen was read into it.</summary>
@@ -16,8 +14,6 @@ namespace UnityEngine
 	{
 		public Texture2D(int width, int height)
 		{
-			this.width = width;
-			this.height = height;
 			name = "Texture2D";
 		}
 
@@ -37,7 +33,6 @@ namespace UnityEngine
 		Material[] list = new Material[] { new Material() };
 		[NonSerialized] bool instanced;
 
-		public bool enabled = true;
 		public Material material { get { return materials[0]; } set { materials[0] = value; } }
 
 		/// <summary>
@@ -57,8 +52,6 @@ namespace UnityEngine
 			}
 		}
 	}
-
-	public class Font : Object { }
 
 	public static class GUI
 	{
@@ -94,7 +87,6 @@ namespace UnityEngine
 		public string text = string.Empty;
 		public Color color = Color.white;
 		public int fontSize;
-		public Font font;
 		public Vector2 pixelOffset;
 
 		internal Vector2 ScreenPosition()

@@ -39,8 +39,6 @@ namespace UnityEngine
 		public static void DestroyObject(Object obj) { Engine.Destroy(obj); }
 		public static void DontDestroyOnLoad(Object target) { Engine.KeepOnLoad(target); }
 
-		public static Object Instantiate(Object original) { return Engine.Instantiate(original, null, null); }
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			return Engine.Instantiate(original, position, rotation);
@@ -77,8 +75,6 @@ namespace UnityEngine
 		[NonSerialized] internal bool isPrefab;
 		internal bool active = true;
 		string objectTag = "Untagged";
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
@@ -167,7 +163,7 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
+		public string tag { set { owner.tag = value; } }
 		public bool CompareTag(string tag) { return owner.CompareTag(tag); }
 
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
@@ -199,7 +195,6 @@ namespace UnityEngine
 		[NonSerialized] internal bool started;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -264,10 +259,8 @@ namespace UnityEngine
 			return current;
 		}
 
-		public Transform Find(string name) { return FindChild(name); }
-
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
-		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
+		public Quaternion localRotation { set { localRot = value; } }
 		public Vector3 localScale { get { return localScl; } set { localScl = value; } }
 		public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRot = Quaternion.Euler(value); } }
 
@@ -281,8 +274,6 @@ namespace UnityEngine
 			get { return parentTransform == null ? localRot : parentTransform.rotation * localRot; }
 			set { localRot = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
-
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 
 		public Vector3 position
 		{

@@ -13,8 +13,6 @@ namespace UnityEngine
 	{
 		public Vector3 min, max;
 
-		public Vector3 center { get { return (min + max) * 0.5f; } }
-
 		public bool Intersects(Bounds b)
 		{
 			return min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z;
@@ -128,7 +126,7 @@ namespace UnityEngine
 				if (d >= 0 && d < best)
 				{
 					best = d;
-					hit = new RaycastHit { collider = box, distance = d, point = ray.origin + ray.direction * d };
+					hit = new RaycastHit { collider = box };
 				}
 			}
 			return hit.collider != null;

@@ -37,7 +37,7 @@ namespace UnityEngine
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode { None, Escape, Return, Space, Menu }
+	public enum KeyCode { Escape }
 
 	public struct Touch
 	{
