@@ -43,9 +43,8 @@ public class Button : MonoBehaviour {
                         // limit.
                         TouchedTime += Time.deltaTime;
                     }
-                    // Release is recognised on Stationary or Canceled rather than Ended, and the
-                    // tint is reset either way.
-                    if (touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Canceled)
+                    // Release is recognised on Ended or Canceled, and the tint is reset either way.
+                    if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                     {
 
                         // A tap counts when moved time is at most 0.4 s and both press and release
@@ -82,7 +81,7 @@ public class Button : MonoBehaviour {
                         TouchBeganObject = this.gameObject;
                         return true;
                     }
-                    if (touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Canceled)
+                    if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                     {
                         if (this.gameObject != null && TouchBeganObject != null)
                         {

@@ -59,7 +59,7 @@ public class ButtonListManager : MonoBehaviour
                         // Adds the fixed timestep rather than frame time for each Moved frame.
                         TouchedTime += Time.fixedDeltaTime;
                     }
-                    if (touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Canceled)
+                    if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                     {
                         // A category is selected only if the release raycast and the touch-began
                         // hit are the same category button.

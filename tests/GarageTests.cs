@@ -89,6 +89,24 @@ public class GarageTests
 	}
 
 	[Fact]
+	public void ButtonsAndListsAnswerWhenTheFingerLiftsNotWhileItRests()
+	{
+		using (GameSession game = ArriveInGarage())
+		{
+			game.Play("wait 1", "down 128 50", "wait 0.5");
+			Assert.Equal("GARAGE", game.Text("ScreenNameText"));
+			game.Play("up", "wait 1");
+			Assert.Equal("UPGRADES", game.Text("ScreenNameText"));
+
+			AudioSource listSound = GameObject.Find("UpgradesList").audio;
+			game.Play("down 358 50", "wait 0.5");
+			Assert.Equal(0, listSound.PlayCount);
+			game.Play("up", "wait 1", "down 243 50", "up", "wait 1");
+			Assert.Equal(2, listSound.PlayCount);
+		}
+	}
+
+	[Fact]
 	public void DealerSellsABikeAndOwnedBikesOfferDrive()
 	{
 		using (GameSession game = ArriveInGarage(s => s.SetDollarCurrency(60000)))
