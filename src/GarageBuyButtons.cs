@@ -93,6 +93,28 @@ public class GarageBuyButtons : MonoBehaviour {
 				}
 
             }
+
+            if (GoldBuyButton.HitTest(Input.GetTouch(0).position) && GoldBuyButton.enabled == true && touch.phase == TouchPhase.Began) 
+            {
+				if(isRequiredLevelAvailable){
+					GetComponent<AudioSource>().audio.Play();
+					if(CurrentGoldCost > singletonObj.GetGoldCurrency())
+						PopUpRef.ActivatePopUp(0);
+					else{
+						TopHudManagerObj.SetGoldValue(CurrentGoldCost, true, false);
+						isCurrentlyInUpgrade = false;
+						CurrentDollarCost = 0;
+						CurrentGoldCost = 0;
+						CarInPurchaseID = -1;
+
+						if(OnGoldBuyButtonClicked != null){ 
+							OnGoldBuyButtonClicked();
+						}
+					}
+				}else{
+					PopUpRef.ActivatePopUp(1);
+				}
+            }
 			
 			
             if (DriveButton.HitTest(Input.GetTouch(0).position) && DriveButton.enabled == true && touch.phase == TouchPhase.Began) 

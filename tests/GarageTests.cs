@@ -133,6 +133,19 @@ public class GarageTests
 	}
 
 	[Fact]
+	public void DealerSellsABikeForGold()
+	{
+		using (GameSession game = ArriveInGarage(s => { s.GoldCost_MemorySave(1, 5); s.SetGoldCurrency(10); }))
+		{
+			game.Play("wait 1", Dealers, "wait 1", Item1, "wait 1.5", "tap 890 280", "wait 1");
+			Assert.Equal(5, game.Singleton.GetGoldCurrency());
+			Assert.Equal(1200, game.Singleton.GetDollarCurrency());
+			Assert.Equal(1, game.Singleton.GetUserSelectedCar());
+			Assert.Equal(0, CarProperties.CarValues[1].CostGold);
+		}
+	}
+
+	[Fact]
 	public void MyBikesCardsMakeThePickedBikeTheOneInUse()
 	{
 		using (GameSession game = ArriveInGarage(s => s.DollarCost_MemorySave(3, 0)))
