@@ -1,16 +1,18 @@
 using UnityEngine;
 
 public class CameraPorting : MonoBehaviour {
-	float   Height          =   Screen.height;
-	float   Width			=   Screen.width;
+	float   Height;
+	float   Width;
 	float   aspectratio	    =   1;
 	string  Text            =   string.Empty;
 	
 	
 	void    Awake()
 	{
-		// Field initialisers read the screen size when the component is created, so the ratio
-		// reflects the screen at that moment.
+		// The screen size is read here, not in field initialisers, which run when the component
+		// is constructed, before the engine may read the screen.
+		Height          =   Screen.height;
+		Width           =   Screen.width;
 		aspectratio     =   Width/Height;
 		
 		//If iPhone3
