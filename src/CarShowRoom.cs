@@ -118,6 +118,7 @@ public class CarShowRoom : MonoBehaviour {
     public void InstantiateCar(int CarID_)
     {
         currentSelectedCarIndex = CarID_;
+        bool isFreshSpawn = PrevCarShownID != CarID_;
         if (PrevCarShownID != CarID_) 
         {
             if (CurrentlyDisplayCar != null)
@@ -156,7 +157,7 @@ public class CarShowRoom : MonoBehaviour {
 		CurrentlyDisplayCar.transform.position = CarSpawningPos.position;
 
         // In the dealer the vehicle is frozen and parented to the rotating disc so it turns with
-        // it. It is also shown at 0.85 of its size, so 1.3 × 0.85 ≈ 1.1 of the prefab scale.
+        // it. A fresh spawn is also shown at 0.85 of its size, so 1.3 × 0.85 ≈ 1.1 of the prefab scale.
         if (isDealerShowroom)
         {
             CurrentlyDisplayCar.GetComponent<Rigidbody>().isKinematic = true;
@@ -164,7 +165,8 @@ public class CarShowRoom : MonoBehaviour {
             scaleValue.x *= 0.85f;
             scaleValue.y *= 0.85f;
             scaleValue.z *= 0.85f;
-            CurrentlyDisplayCar.transform.localScale = scaleValue;
+            if (isFreshSpawn)
+                CurrentlyDisplayCar.transform.localScale = scaleValue;
             CurrentlyDisplayCar.transform.parent = ShopRotatingDisc.transform;
             CurrentlyDisplayCar.GetComponent<PlayerController>().SetBikerFaceAtShowRoom();
         }        

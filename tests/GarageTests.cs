@@ -133,6 +133,19 @@ public class GarageTests
 	}
 
 	[Fact]
+	public void DealerShowsABikePickedAgainBeforeTheFadeAtItsOwnSize()
+	{
+		using (GameSession game = ArriveInGarage())
+		{
+			game.Play("wait 1", Dealers, "wait 1.5");
+			Assert.Equal(1.105f, GameObject.Find("Bike0(Clone)").transform.localScale.x, 3);
+			game.Play(Item1, "tap 110 50", "wait 1.5");	// bike 0 again, one frame into the snap
+			Assert.Null(GameObject.Find("Bike1(Clone)"));
+			Assert.Equal(1.105f, GameObject.Find("Bike0(Clone)").transform.localScale.x, 3);
+		}
+	}
+
+	[Fact]
 	public void DealerSellsABikeForGold()
 	{
 		using (GameSession game = ArriveInGarage(s => { s.GoldCost_MemorySave(1, 5); s.SetGoldCurrency(10); }))
