@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Paints one material slot, Index, on both the body and the glass mesh.
+/// Paints material slot Index of the body mesh; the glass mesh is tinted in its slot GlassMaterialIndex.
 /// </summary>
 public class Customization : MonoBehaviour {
 
@@ -21,9 +21,9 @@ public class Customization : MonoBehaviour {
     public void SetGlassTransperency(bool isInteriorVisible_) 
     {
         if (isInteriorVisible_) {
-			GlassMesh.renderer.materials[Index].color= new Color(0f, 0f, 0f, 0.72f);
+			GlassMesh.renderer.materials[GlassMaterialIndex].color= new Color(0f, 0f, 0f, 0.72f);
 		} else {
-			GlassMesh.renderer.materials[Index].color= new Color(0f, 0f, 0f, 1f);
+			GlassMesh.renderer.materials[GlassMaterialIndex].color= new Color(0f, 0f, 0f, 1f);
 		}
 	}
 
