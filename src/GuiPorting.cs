@@ -7,11 +7,11 @@ using UnityEngine;
 public class GuiPorting : MonoBehaviour {
 
     /// <summary>
-    /// Screen size is read once when the component is created, so a later resolution or orientation
-    /// change is not picked up.
+    /// Screen size is read once at Start, so a later resolution or orientation change is not
+    /// picked up.
     /// </summary>
-    private float Height = Screen.height;
-    private float Width = Screen.width;
+    private float Height;
+    private float Width;
     private string Text = string.Empty;
 
     private float BaseResolutionWidth = 480f;
@@ -27,6 +27,8 @@ public class GuiPorting : MonoBehaviour {
     
 
 	void Start () {
+        Height = Screen.height;
+        Width = Screen.width;
         // Objects in DisableObjectListAfterPort are switched on first so FindObjectsOfType sees
         // their GUI elements, and switched off again after scaling; every slot must hold an object
         // or SetActive throws.
@@ -78,8 +80,9 @@ public class GuiPorting : MonoBehaviour {
                 PosX_Fact = obj_.transform.position.x / NewRectValue.width;
                 PosY_Fact = obj_.transform.position.y / NewRectValue.height;
                 // Square insets must stay square, so after per-axis scaling the longer side is cut
-                // to the shorter and the rect is shifted to make up for it.
-                if (NewRectValue.width == NewRectValue.height)
+                // to the shorter and the rect is shifted to make up for it. An empty inset has
+                // nothing to keep square and would be shifted by the NaN factor.
+                if (NewRectValue.width == NewRectValue.height && NewRectValue.width != 0)
                 {
                     isSquareTex = true;
                     
