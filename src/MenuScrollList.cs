@@ -92,11 +92,15 @@ public class MenuScrollList : MonoBehaviour
 										StatusGuiText.guiText.text = "Moved";
 										isListScrolled = true;
 										ScrollList(relativeOff);	// Move List
+										// The origin follows the finger, so each frame applies only
+										// its own movement.
+										BeganTouchPosition = touch.position;
 								}
 								if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 								{
-										// Detect which card was selected
-										if(Input.touchCount  > 0)
+										// Detect which card was selected; a touch that scrolled
+										// the list selects none.
+										if(Input.touchCount  > 0 && !isListScrolled)
 										{
 												// Hit-testing runs only as the touch ends, so the
 												// first card whose enabled button contains the touch
