@@ -53,9 +53,10 @@ public class CurrencyManager : MonoBehaviour {
 			} 
 			DollarText.guiText.text = string.Empty + singletonObj.CurrentDollarValue;
         }else{
-			// This also runs every frame while the values match, so the sound stops once either
-			// counter settles.
-			audio.Stop();
+			// This also runs every frame while the values match; the sound stops once the gold
+			// counter has settled too.
+			if (singletonObj.CurrentGoldValue == GetGoldValue())
+				audio.Stop();
 			isDollarValueIncrementing = false;
 		}
 
@@ -86,25 +87,28 @@ public class CurrencyManager : MonoBehaviour {
 		    }
             GoldText.guiText.text = string.Empty + singletonObj.CurrentGoldValue;
 		}else {
-			audio.Stop();
+			if (singletonObj.CurrentDollarValue == singletonObj.GetDollarCurrency())
+				audio.Stop();
 			isGoldValueIncrementing = false;
 		}
            
 	}
 	/// <summary>
 	/// The displayed value is synced to the old balance before the change, so the count starts from
-	/// the real previous amount.
+	/// the real previous amount, with a step sized to the new gap.
 	/// </summary>
 	public void SetDollarValue(int Amount_, bool isDeduction, bool isAddition)
 	{
         audio.Play();
         singletonObj.CurrentDollarValue = singletonObj.GetDollarCurrency();
+        isDollarValueIncrementing = false;
 		singletonObj.SetDollarCurrency(Amount_, isDeduction, isAddition);
     }
     public void SetGoldValue(int Amount_, bool isDeduction, bool isAddition)
     {
         audio.Play();
         singletonObj.CurrentGoldValue = singletonObj.GetGoldCurrency();
+        isGoldValueIncrementing = false;
         singletonObj.SetGoldCurrency(Amount_, isDeduction, isAddition);
     }
     public int GetDollarValue()
