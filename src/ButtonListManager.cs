@@ -115,7 +115,7 @@ public class ButtonListManager : MonoBehaviour
 
 			lerpPos_Current = lerpPos_New = CategoriesButton[i].transform.position;
 			lerpPos_New.x = CategoriesButton[i].transform.position.x - diff;
-			if(lerpPos_Current.x != lerpPos_New.x)
+			if(Mathf.Abs(lerpPos_Current.x - lerpPos_New.x) > 0.001f)
 			{
 			 	// Each frame covers a Time.deltaTime*Speed fraction of the remaining gap. For
 			 	// example, Speed 10 at 60 fps closes about a sixth, easing out.
@@ -124,7 +124,8 @@ public class ButtonListManager : MonoBehaviour
 			}
 			else
 			{
-				// Snapping stops only when a button's x exactly equals its target.
+				// Snapping stops once a button's x is within 0.001 of its target, since Lerp
+				// alone stalls a few float steps short of it.
 				isSnaping = false;
 			}
 		}

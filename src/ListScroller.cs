@@ -116,9 +116,9 @@ public class ListScroller : MonoBehaviour {
         {
             TeampVal1 = TeampVal2 = List[i].transform.position;
             TeampVal2.x = List[i].transform.position.x - GapItem;
-            // Snapping stops as soon as any item reaches its target exactly; Lerp only closes a
-            // fraction each frame, so this can take many frames.
-            if (TeampVal1.x != TeampVal2.x)
+            // Snapping stops as soon as any item is within 0.001 of its target; Lerp only closes
+            // a fraction each frame and stalls a few float steps short of it.
+            if (Mathf.Abs(TeampVal1.x - TeampVal2.x) > 0.001f)
             {
                 List[i].transform.position = Vector3.Lerp(TeampVal1, TeampVal2, Time.deltaTime * Speed);
             }
