@@ -40,14 +40,17 @@ public class RewardedVideoManager : MonoBehaviour {
 					{
 						if (WatchVideoButton.HitTest(Input.GetTouch(0).position) && WatchVideoButton.enabled) {
 							FlurryManager.FlurryManagerObj.LogCustomEvent("Video Watched");
-    							UnityAdsManager.UnityAdsManagerRef.ShowRewardedVideos();
+    							UnityAdsManager.UnityAdsManagerRef.ShowRewardedVideos(HandleShowResult);
     							WatchVideoButton.enabled = false;
-							// The reward is paid as soon as the tap starts the video, whether or
-							// not the video was ready, shown or finished.
-							RewardCurrency();
 						}
 					}
 				}
+	}
+	
+	// The reward is paid only for a video watched to the end.
+	void HandleShowResult(ShowResult result){
+		if(result == ShowResult.Finished)
+			RewardCurrency();
 	}
 	
 	public void RewardCurrency(){

@@ -45,13 +45,13 @@ public class UnityAdsManager : MonoBehaviour {
 	{
 		return Advertisement.isShowing;
 	}
-	public void ShowRewardedVideos()
+	public void ShowRewardedVideos(System.Action<ShowResult> resultCallback)
 	{
 
 	        // Show is skipped silently when the zone is not ready, so callers get no signal that
 	        // nothing played.
 	        if (Advertisement.IsReady("rewardedVideoZone")) {
-		    Advertisement.Show("rewardedVideoZone");
+		    Advertisement.Show("rewardedVideoZone", new ShowOptions { resultCallback = resultCallback });
 	        }
 		
 		

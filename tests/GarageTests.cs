@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 /// <summary>
@@ -294,6 +295,22 @@ public class GarageTests
 			Assert.Equal("Experience Level Is Low!", game.Text("PopupTitle"));
 			Assert.Equal(100000, game.Singleton.GetDollarCurrency());
 			Assert.Equal(75000, CarProperties.CarValues[2].CostDollar);
+		}
+	}
+
+	[Fact]
+	public void WatchVideoSkippedOrFailedPaysNothing()
+	{
+		using (GameSession game = ArriveInGarage())
+		{
+			Advertisement.Result = ShowResult.Skipped;
+			game.Play("wait 1", WatchVideo, "wait 1");
+			Advertisement.Result = ShowResult.Failed;
+			game.Play(WatchVideo, "wait 1");
+			Advertisement.Result = ShowResult.Finished;
+			Assert.Contains("[ads] Unity Ads rewardedVideoZone Failed", game.Output);
+			Assert.Equal(string.Empty, game.Text("MoneyText"));
+			Assert.Equal(1200, game.Singleton.GetDollarCurrency());
 		}
 	}
 }

@@ -4,9 +4,19 @@ using System;
 
 namespace UnityEngine.Advertisements
 {
+	public enum ShowResult { Failed, Skipped, Finished }
+
+	public class ShowOptions
+	{
+		public Action<ShowResult> resultCallback;
+	}
+
 	public static class Advertisement
 	{
 		static bool initialized;
+
+		/// <summary>How the viewer ends each ad: watched to the end, unless a test sets a skip or a failure.</summary>
+		public static ShowResult Result = ShowResult.Finished;
 
 		public static void Initialize(string appId, bool testMode) { initialized = true; }
 
@@ -17,9 +27,11 @@ namespace UnityEngine.Advertisements
 
 		public static void Show() { Show("defaultZone"); }
 
-		public static void Show(string zoneId)
+		public static void Show(string zoneId, ShowOptions options = null)
 		{
-			if (initialized) Console.WriteLine("[ads] Unity Ads " + zoneId + " shown and watched");
+			if (!initialized) return;
+			Console.WriteLine("[ads] Unity Ads " + zoneId + (Result == ShowResult.Finished ? " shown and watched" : " " + Result));
+			if (options != null && options.resultCallback != null) options.resultCallback(Result);
 		}
 	}
 }
