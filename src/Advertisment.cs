@@ -117,6 +117,7 @@ public class Advertisment : MonoBehaviour {
 		{
 		
 	        this.interstitial.Show();
+		this.interstitial = null;	// the shown ad is left up: RequestInterstitial destroys only one not shown
 		RequestInterstitial();
 	        return true;
 		}
