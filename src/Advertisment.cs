@@ -6,6 +6,7 @@ using System;
 public class Advertisment : MonoBehaviour {
 
 	private BannerView bannerView;
+	private BannerView shownBannerView;	// the banner on screen, destroyed when the next one is shown
 	private InterstitialAd interstitial;	
 	
 	public static Advertisment AdvertismentManagerRef;
@@ -75,6 +76,9 @@ public class Advertisment : MonoBehaviour {
 	
 		if(bannerView!=null){
 		
+		if(shownBannerView!=null)
+		shownBannerView.Destroy();
+		shownBannerView = bannerView;
 		bannerView.Show();
 		RequestBanner();
 		return true;

@@ -80,5 +80,7 @@ namespace GoogleMobileAds.Api
 		}
 
 		public void Hide() { }
+
+		public void Destroy() { loaded = false; }
 	}
 }
