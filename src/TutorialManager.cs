@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class TutorialManager : MonoBehaviour {
 	/// <summary>
-	/// The first instance to wake is kept; later instances do not replace it.
+	/// The first instance to wake is kept; later instances are destroyed.
 	/// </summary>
 	public static TutorialManager TutObj = null;	// Var: To Hold Object's Ref
 	private Singleton singletoneObj;				// Var: To Keep Ref To The Singleton Object
@@ -16,6 +16,8 @@ public class TutorialManager : MonoBehaviour {
 		singletoneObj = GameObject.Find("Singleton").GetComponent<Singleton>();
 		if(TutObj==null) {
 			TutObj = this;
+		} else {
+			Destroy(transform.gameObject);
 		}
 		GuideBoxObj = GuideBox.transform.GetComponent<TutorialGuideBox>();
 		NormalBoxObj = NormalBox.transform.GetComponent<TutorialBox>();
