@@ -31,6 +31,10 @@ public class Advertisment : MonoBehaviour {
 		
 		if(AdvertismentManagerRef == null)
 		AdvertismentManagerRef = this;
+		else {
+		Destroy(transform.gameObject);
+		return;
+		}
 		
 		
 		FullScreen_appId ="YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";

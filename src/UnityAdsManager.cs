@@ -17,10 +17,13 @@ public class UnityAdsManager : MonoBehaviour {
 		 DontDestroyOnLoad(transform.gameObject);
 		
 		
-		// The first instance to wake keeps the static reference; later copies still initialize and
-		// survive scene loads.
+		// The first instance to wake keeps the static reference; later copies are destroyed.
 		if(UnityAdsManagerRef == null)
 		UnityAdsManagerRef = this;
+		else {
+		Destroy(transform.gameObject);
+		return;
+		}
 		
 		       Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID", false);
 	}
