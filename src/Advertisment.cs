@@ -6,6 +6,7 @@ using System;
 public class Advertisment : MonoBehaviour {
 
 	private BannerView bannerView;
+	private BannerView shownBannerView;	// the banner on screen, destroyed when the next one is shown
 	private InterstitialAd interstitial;	
 	
 	public static Advertisment AdvertismentManagerRef;
@@ -30,6 +31,10 @@ public class Advertisment : MonoBehaviour {
 		
 		if(AdvertismentManagerRef == null)
 		AdvertismentManagerRef = this;
+		else {
+		Destroy(transform.gameObject);
+		return;
+		}
 		
 		
 		FullScreen_appId ="YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
@@ -75,6 +80,9 @@ public class Advertisment : MonoBehaviour {
 	
 		if(bannerView!=null){
 		
+		if(shownBannerView!=null)
+		shownBannerView.Destroy();
+		shownBannerView = bannerView;
 		bannerView.Show();
 		RequestBanner();
 		return true;
@@ -117,6 +125,7 @@ public class Advertisment : MonoBehaviour {
 		{
 		
 	        this.interstitial.Show();
+		this.interstitial = null;	// the shown ad is left up: RequestInterstitial destroys only one not shown
 		RequestInterstitial();
 	        return true;
 		}

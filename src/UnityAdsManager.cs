@@ -17,10 +17,13 @@ public class UnityAdsManager : MonoBehaviour {
 		 DontDestroyOnLoad(transform.gameObject);
 		
 		
-		// The first instance to wake keeps the static reference; later copies still initialize and
-		// survive scene loads.
+		// The first instance to wake keeps the static reference; later copies are destroyed.
 		if(UnityAdsManagerRef == null)
 		UnityAdsManagerRef = this;
+		else {
+		Destroy(transform.gameObject);
+		return;
+		}
 		
 		       Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID", false);
 	}
@@ -45,13 +48,13 @@ public class UnityAdsManager : MonoBehaviour {
 	{
 		return Advertisement.isShowing;
 	}
-	public void ShowRewardedVideos()
+	public void ShowRewardedVideos(System.Action<ShowResult> resultCallback)
 	{
 
 	        // Show is skipped silently when the zone is not ready, so callers get no signal that
 	        // nothing played.
 	        if (Advertisement.IsReady("rewardedVideoZone")) {
-		    Advertisement.Show("rewardedVideoZone");
+		    Advertisement.Show("rewardedVideoZone", new ShowOptions { resultCallback = resultCallback });
 	        }
 		
 		
