@@ -39,7 +39,7 @@ public class Advertisment : MonoBehaviour {
 		
 		FullScreen_appId ="YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
 		
-		MobileAds.Initialize(FullScreen_appId);
+		MobileAds.Initialize("YOUR_ADMOB_APP_ID");	// the app id, not the interstitial unit id
 		RequestInterstitial ();
 		 
 		
