@@ -472,6 +472,15 @@ public class ResultGangBattleManager : MonoBehaviour
                         GangLogos[0].transform.localPosition = Temp;
 
                         RateUSObj.SetActive(true);
+
+                        // No boss follows the last one, so the second card and its words (stages 6
+                        // and 7) are skipped and the continue button is shown.
+                        if (Temp.x < 0.01f)
+                        {
+                            GangLogos[0].transform.localPosition = new Vector3(0f, Temp.y, Temp.z);
+                            GangLogos[2].transform.localPosition = new Vector3(0.69f, Temp.y, Temp.z);
+                            Stage = 8;
+                        }
                     }
                 }
                 break;

@@ -205,6 +205,13 @@ public class ResultTests
 	{
 		using (GameSession game = Launched(true))
 		{
+			game.Singleton.SetNumberOfOpponentsDefeated(8);	// the last boss: all three logos, then Continue
+			Results(game, 0, true, 100000);
+			Application.LoadLevel(7);
+			game.Play("wait 6");
+			Assert.True(game.Find<GUITexture>("GangLogo2").enabled);
+			Goes(game, Continue, 1);
+
 			game.Singleton.SetNumberOfOpponentsDefeated(2);
 			Results(game, 0, true, 23000);
 			Application.LoadLevel(7);
