@@ -101,6 +101,12 @@ public class GameManager : MonoBehaviour {
 		GuiPorting.OnPortingDone -= DisableAfterPorting;
 	}
 
+	private void OnDestroy(){
+
+		// The static event would keep this destroyed manager if the scene went before porting.
+		GuiPorting.OnPortingDone -= DisableAfterPorting;
+	}
+
 	private void Start () {
 
 		AudioBuffer	=	new AudioSource[1];
