@@ -48,18 +48,18 @@ public class GearChangeStatusEffect : MonoBehaviour {
 			break;
 		case 5:
 			GetComponent<GUIText> ().text = "GOOD";
-			TextColor = new Color (242, 255, 0, 1.2f);
+			TextColor = new Color (242/255f, 1, 0, 1.2f);
 			break;
 		case 4:
 		case 3:
 			GetComponent<GUIText> ().text = "EARLY";
-			TextColor = new Color (255, 192, 144, 1.2f);
+			TextColor = new Color (1, 192/255f, 144/255f, 1.2f);
 			break;
 		case 0:
 		case 1:
 		case 2:
 			GetComponent<GUIText> ().text = "VERY EARLY";
-			TextColor = new Color (255, 0, 174, 1.2f);
+			TextColor = new Color (1, 0, 174/255f, 1.2f);
 			break;
 		default:
 			break;
