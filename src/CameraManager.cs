@@ -75,7 +75,7 @@ public class CameraManager : MonoBehaviour
 		ActivateCamera (Index.Gameplay);
 
 		// Keeps the close-view camera's z offset from the car, so it can follow the car later.
-		CloseShaveToPivotDifference = Mathf.Abs(target.transform.position.z-CloseShaveTransformPosition.position.z);
+		CloseShaveToPivotDifference = CloseShaveTransformPosition.position.z-target.transform.position.z;
 
 		// Static delegate: DeregisterCameraEvents must be called before this object is destroyed,
 		// or the event keeps a reference to it.
