@@ -192,7 +192,7 @@ public class CameraManager : MonoBehaviour
 			 
 			// Z movement stops once the next step would reach Distance, and that sets
 			// isDistanceCovered, which also freezes x and y drift.
-			if (Mathf.Abs(Relative_Z_Factor+Nodes [StageIndex].MoveDirection.z)<Nodes[StageIndex].Distance) {
+			if (Mathf.Abs(Relative_Z_Factor+Nodes [StageIndex].MoveDirection.z*Nodes[StageIndex].Speed)<Nodes[StageIndex].Distance) {
 								
 				Relative_Z_Factor += Nodes [StageIndex].MoveDirection.z*Nodes[StageIndex].Speed;
 			}
