@@ -72,7 +72,7 @@ public class ResultLeftStats : MonoBehaviour
 			if(singletonObj.GetUserSelectedMode() == 0)
 			{
 				singletonObj.SetNumberOfOpponentsDefeated(singletonObj.GetNumberOfOpponentsDefeated()+1); 			
-				int OpponentCount = singletonObj.GetNumberOfOpponentsDefeated() + 1;
+				int OpponentCount = singletonObj.GetNumberOfOpponentsDefeated();
 				
 				string OpponetCountName = "Times Gangster " + OpponentCount + " Defeated";
 				FlurryManager.FlurryManagerObj.LogCustomEvent (OpponetCountName);
