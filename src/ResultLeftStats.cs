@@ -92,7 +92,10 @@ public class ResultLeftStats : MonoBehaviour
 		// Slots 0 to 2 are the player's top speed, 0-60 and 0-100 times. Slots 3 to 5 are the same
 		// for the AI.
 		StatsText[0].guiText.text = "" + singletonObj.PlayerTopSpeed;
-		StatsText[1].guiText.text = "" + singletonObj.PlayerCrossSpeedSixty.ToString ("F2")+" s";
+		if(singletonObj.PlayerCrossSpeedSixty > 0)
+			StatsText[1].guiText.text = "" + singletonObj.PlayerCrossSpeedSixty.ToString ("F2")+" s";
+		else
+			StatsText[1].guiText.text = "   -";
 		
 		// A zero crossing time means the mark was never reached, so a dash or blank is shown
 		// instead of 0.00 s.
