@@ -478,7 +478,7 @@ public class ResultGangBattleManager : MonoBehaviour
                         if (Temp.x < 0.01f)
                         {
                             GangLogos[0].transform.localPosition = new Vector3(0f, Temp.y, Temp.z);
-                            GangLogos[2].transform.localPosition = new Vector3(0.69f, Temp.y, Temp.z);
+                            GangLogos[2].transform.localPosition = new Vector3(0.69f, GangLogos[2].transform.localPosition.y, GangLogos[2].transform.localPosition.z);
                             Stage = 8;
                         }
                     }
