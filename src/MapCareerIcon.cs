@@ -11,9 +11,8 @@ public class MapCareerIcon : MonoBehaviour {
     void Start()
     {
         singletonObj = GameObject.Find("Singleton").GetComponent<Singleton>();
-        // Every three defeats selects the next icon; nine or more defeats go past the three
-        // entries and throw.
-        int TempVal = singletonObj.GetNumberOfOpponentsDefeated() / 3;
+        // Every three defeats selects the next icon; nine or more defeats keep the last one.
+        int TempVal = Mathf.Min(singletonObj.GetNumberOfOpponentsDefeated() / 3, 2);
         RivalIcon.guiTexture.texture = CareerGangIcons[TempVal];
     }
 

@@ -52,9 +52,9 @@ public class ModeCareerManager : MonoBehaviour
 		
 		private void Start()
 		{
-				// Each logo covers three opponents, e.g. 5 defeated gives logo 1, so
-				// LogoCollection and TitleCollection need an entry for every set.
-				int LogoId = NumberOfCityOpponentDefeated / 3;
+				// Each logo covers three opponents, e.g. 5 defeated gives logo 1; nine defeated
+				// keep the last set's logo.
+				int LogoId = Mathf.Min(NumberOfCityOpponentDefeated / 3, 2);
 				Logo.texture = LogoCollection[LogoId];													// EMember Logo Updation
 				Title.texture = TitleCollection[LogoId];												// EMember Title Updation
 		}
@@ -62,9 +62,9 @@ public class ModeCareerManager : MonoBehaviour
 		private void SpawnGangCharacters()
 		{
 				
-				// Index of the first card of the current set, e.g. 5 defeated gives 3; MemberCards
-				// needs entries up to index + 2.
-				int index = (NumberOfCityOpponentDefeated / 3) * 3;										// Finding set of characters the player is fighting
+				// Index of the first card of the current set, e.g. 5 defeated gives 3; nine
+				// defeated keep the last set, 6.
+				int index = Mathf.Min(NumberOfCityOpponentDefeated / 3, 2) * 3;										// Finding set of characters the player is fighting
 				
 				// Cards start off to the right, 0.3 apart, and TranslateCharacters slides them to
 				// x 0.
@@ -113,8 +113,10 @@ public class ModeCareerManager : MonoBehaviour
 		
 		private void SetupCharacterStatus()
 		{
-				// The cross marks follow defeats within the current set of three.
-				if( (NumberOfCityOpponentDefeated % 3) >= 1 )
+				// The cross marks follow defeats within the set shown: 0 to 2, or 3 once all nine are
+				// beaten.
+				int DefeatedInSet = NumberOfCityOpponentDefeated - Mathf.Min(NumberOfCityOpponentDefeated / 3, 2) * 3;
+				if( DefeatedInSet >= 1 )
 				{
 						Characters[Index].GetComponent<ModeCharacterDetails>().ShowCrossMark();
 				}
@@ -123,7 +125,7 @@ public class ModeCareerManager : MonoBehaviour
 						Characters[Index].GetComponent<ModeCharacterDetails>().HideCrossMark();
 				}
 				
-				if( (NumberOfCityOpponentDefeated % 3) >= 2 )
+				if( DefeatedInSet >= 2 )
 				{
 						Characters[Index + 1].GetComponent<ModeCharacterDetails>().ShowCrossMark();
 				}
@@ -132,7 +134,7 @@ public class ModeCareerManager : MonoBehaviour
 						Characters[Index + 1].GetComponent<ModeCharacterDetails>().HideCrossMark();
 				}
 				
-				if( (NumberOfCityOpponentDefeated % 3) >= 3 )
+				if( DefeatedInSet >= 3 )
 				{
 						Characters[Index + 2].GetComponent<ModeCharacterDetails>().ShowCrossMark();
 				}
@@ -146,11 +148,10 @@ public class ModeCareerManager : MonoBehaviour
 					Characters[i].GetComponent<ModeCharacterDetails>().HideSelector();
 				}
 				
-				// The selector goes on the card whose index equals the defeat count, and only for
-				// counts up to 2.
-				if(NumberOfCityOpponentDefeated <= 2)		// Since we have 3 cities
+				// The selector goes on the next rival's card in the set; none once all nine are beaten.
+				if(DefeatedInSet <= 2)		// Three cards a set
 				{
-						Characters[NumberOfCityOpponentDefeated].GetComponent<ModeCharacterDetails>().ShowSelector();					
+						Characters[DefeatedInSet].GetComponent<ModeCharacterDetails>().ShowSelector();					
 				}
 				
 		}

@@ -21,9 +21,9 @@ public class ModeGangBattle : MonoBehaviour
 	{
 		singletonObj = GameObject.Find("Singleton").GetComponent<Singleton>();
 		RewardText.text = "" + transform.GetComponent<GangDetails>().GetRewardAmount();
-		// Same three-opponents-per-city rule as ModeCities; indexes LogoCollection, which holds
-		// three logos, so nine or more defeated would go past its end.
-		int CurrentCity = singletonObj.GetNumberOfOpponentsDefeated() / 3;
+		// Same three-opponents-per-city rule as ModeCities; LogoCollection holds three logos, so
+		// nine or more defeated keep the last one.
+		int CurrentCity = Mathf.Min(singletonObj.GetNumberOfOpponentsDefeated() / 3, 2);
 		Logo.texture = LogoCollection[CurrentCity];
 	}
 	void Update()

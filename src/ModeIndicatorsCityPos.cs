@@ -14,7 +14,7 @@ public class ModeIndicatorsCityPos : MonoBehaviour {
 	void Awake()
 	{
 		singletonObj = GameObject.Find("Singleton").GetComponent<Singleton>();
-		// Counts of nine or more match no branch and leave the position unchanged.
+		// Counts of nine or more keep the last city, Tokyo.
 		if(singletonObj.GetNumberOfOpponentsDefeated() / 3 == 0)
 		{
 			transform.position = NewyorkPos;
@@ -23,7 +23,7 @@ public class ModeIndicatorsCityPos : MonoBehaviour {
 		{
 			transform.position = LondonPos;
 		}
-		if(singletonObj.GetNumberOfOpponentsDefeated() / 3 == 2)
+		if(singletonObj.GetNumberOfOpponentsDefeated() / 3 >= 2)
 		{
 			transform.position = TokyoPos;
 		}

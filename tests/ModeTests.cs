@@ -170,8 +170,28 @@ public class ModeTests
 			Assert.StartsWith("So you want to challenge Victor", ShownText(game, "StoryText"));
 			Assert.True(game.Find<GUITexture>("GangMember3Cross").enabled);
 			Assert.False(game.Find<GUITexture>("GangMember4Cross").enabled);
+			Assert.True(game.Find<GUITexture>("GangMember4Selector").enabled);
 			Assert.Equal(0.47f, GameObject.Find("Pointer").transform.position.x, 3);
 			Assert.Equal("GangLogo1", game.Find<GUITexture>("GangLogo").texture.name);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	/// <summary>With all nine gangs beaten the last city's icon, logo, place and crossed cards stand.</summary>
+	[Fact]
+	public void AfterAllNineGangsTheLastCityStands()
+	{
+		using (GameSession game = ModeSelection(9, true))
+		{
+			Assert.Equal("CareerGangIcon2", game.Find<GUITexture>("RivalIcon").texture.name);
+			Assert.Equal("GangLogo2", game.Find<GUITexture>("GangBattleLogo").texture.name);
+			Assert.Equal(0.44f, GameObject.Find("Indicators").transform.position.y, 3);
+			Tap(game, "GangBattle");
+			Tap(game, "GangBattleRace");
+			game.Play("wait 6");
+			Assert.Equal("GangLogo2", game.Find<GUITexture>("GangLogo").texture.name);
+			Assert.True(game.Find<GUITexture>("GangMember8Cross").enabled);
+			Assert.False(game.Find<GUITexture>("GangMember8Selector").enabled);
 			Assert.Empty(Engine.Errors);
 		}
 	}
