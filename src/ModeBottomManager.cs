@@ -203,7 +203,6 @@ public class ModeBottomManager : MonoBehaviour
 						{
 							startID = 0;
 						}
-						startID = 5;
 						
 						if(endID > 9)
 						{

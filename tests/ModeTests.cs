@@ -78,7 +78,7 @@ public class ModeTests
 			Assert.Equal(3, singleton.GetModeDifficultyLevel());
 			Assert.Equal(2, singleton.GetModeRaceDistance());
 			Assert.Equal(1600, singleton.GetRewardAmount());
-			Assert.InRange(singleton.GetAiCarSpwanId(), 5, 9);
+			Assert.InRange(singleton.GetAiCarSpwanId(), 0, 1);	// around bike 0
 			Assert.True(singleton.GetComponent<AudioSource>().mute);
 		}
 	}
