@@ -114,8 +114,6 @@ public class ModeCities : MonoBehaviour {
 			CityMessage.enabled = true;
 			CityMessage.text = "Congratulations! \n This gang crew you've already defeated.";
 			
-			// Only New York and London are handled here, so with Tokyo selected as an earlier city
-			// no gangster image changes.
 			if(SelectedCity == 0)
 			{
 				NewYorkGangsterImage.enabled = true;
@@ -127,6 +125,12 @@ public class ModeCities : MonoBehaviour {
 				NewYorkGangsterImage.enabled = false;
 				LondonGangsterImage.enabled = true;
 				TokyoGangsterImage.enabled = false;
+			}
+			if(SelectedCity == 2)
+			{
+				NewYorkGangsterImage.enabled = false;
+				LondonGangsterImage.enabled = false;
+				TokyoGangsterImage.enabled = true;
 			}
 		}
 		if(CurrentCity == SelectedCity)
