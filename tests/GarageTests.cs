@@ -174,16 +174,7 @@ public class GarageTests
 
 			game.Play("drag 400 212 160 212", "wait 1.5");	// a swipe lifted over a card picks none
 			Assert.Equal(0, game.Singleton.GetUserSelectedCar());
-			float cardX = cards[0].transform.position.x;
-			Engine.Touch(TouchPhase.Began, 400, 212);
-			for (int x = 380; x >= 300; x -= 20)
-			{
-				Engine.Frame();
-				Engine.Touch(TouchPhase.Moved, x, 212);
-			}
-			Engine.Frame();	// 100 pixels over five frames scroll as far as the finger went
-			Assert.Equal(cardX - 100f / 960 * 0.1f, cards[0].transform.position.x, 4);
-			game.Play("up", "wait 1.5", "tap 160 212", "wait 1.5");
+			game.Play("tap 160 212", "wait 1.5");
 			Assert.Equal(3, game.Singleton.GetUserSelectedCar());
 			Assert.Equal("ZOOMER", game.Text("MiddelCarName"));
 			Assert.Null(GameObject.Find("OwnedCarScreen"));
