@@ -119,7 +119,7 @@ public class CarShowRoom : MonoBehaviour {
     {
         currentSelectedCarIndex = CarID_;
         bool isFreshSpawn = PrevCarShownID != CarID_;
-        if (PrevCarShownID != CarID_) 
+        if (isFreshSpawn)
         {
             if (CurrentlyDisplayCar != null)
                  Object.DestroyObject(CurrentlyDisplayCar);
