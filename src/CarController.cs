@@ -83,7 +83,7 @@ public class CarController : MonoBehaviour {
 		}
 
 		// Only in scene 5 and only for bike type 1 is the flares collider object hidden.
-		if( Singleton.CurrentScene == 5 ) {
+		if( Singleton.CurrentScene == Constants.SceneNum_Gameplay ) {
 			if( isBikeModel && BikeType == 1) {
 				FlaresColliderHiderObj.SetActive(false);
 			}

@@ -69,7 +69,7 @@ public class GameManager : MonoBehaviour {
 		CarListObj = GameObject.FindGameObjectWithTag("CarList").GetComponent<CarList>();
 		
 		// Scene index 5 is the race scene, and the results scene loaded at the end is 6.
-		Singleton.CurrentScene = 5;
+		Singleton.CurrentScene = Constants.SceneNum_Gameplay;
 		singletonObj.MuteBackgroundMusic();
 		singletonObj.DisableAudio();
 
@@ -499,7 +499,7 @@ public class GameManager : MonoBehaviour {
 				}
 
 				// Loads the results scene once both pictures are stored.
-				Application.LoadLevel(6);
+				Application.LoadLevel(Constants.SceneNum_ResultScreen);
 			}//End if
 		}//End if
 	}

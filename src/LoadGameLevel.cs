@@ -30,7 +30,7 @@ public class LoadGameLevel : MonoBehaviour {
             SplashScreenImage.SetActive(true);
         }
 
-        Singleton.CurrentScene = 4;
+        Singleton.CurrentScene = Constants.SceneNum_LoadLevel;
     }
 
 	// Use this for initialization
@@ -50,7 +50,7 @@ public class LoadGameLevel : MonoBehaviour {
             isLoadingStartedInBackground = true;
             // Additive load keeps this screen visible until the race scene creates its camera
             // manager.
-            Application.LoadLevelAdditive(5) ;
+            Application.LoadLevelAdditive(Constants.SceneNum_Gameplay) ;
         }
         else
         {

@@ -57,7 +57,7 @@ public class MenuManager : MonoBehaviour
 
     void Awake()
     {
-        Singleton.CurrentScene = 1; 
+        Singleton.CurrentScene = Constants.SceneNum_Garage; 
     }
     private bool isSwapping = false;
     private Vector3 ListShowPosition;
@@ -281,7 +281,7 @@ public class MenuManager : MonoBehaviour
                 GarageBuyButtons.OnGoldBuyButtonClicked -= new GarageBuyButtons.ClickAction(BuyButtonPressed);
                 GarageBuyButtons.OnDriveButtonClicked -= new GarageBuyButtons.ClickAction(DriveButtonPressed);
 
-                Application.LoadLevel(2);
+                Application.LoadLevel(Constants.SceneNum_ModeSelection);
 
                 break;
 

@@ -34,7 +34,7 @@ public class ModeBottomManager : MonoBehaviour
 		private void Awake()
 		{
 				// Set in Awake so it is already in place before any Start in this scene runs.
-				Singleton.CurrentScene = 2;
+				Singleton.CurrentScene = Constants.SceneNum_ModeSelection;
 		}
 		
 		private void Start()
@@ -147,7 +147,7 @@ public class ModeBottomManager : MonoBehaviour
 						SaveRaceConfiguration();	// Save necessary configuration to start the selected race
 						
 						// Switch to Scene-3 - GangBattle
-						Application.LoadLevel(3);
+						Application.LoadLevel(Constants.SceneNum_GangScreen);
 				}
 				
 				// Street race and beat time launching and the back action work only after the
@@ -162,13 +162,13 @@ public class ModeBottomManager : MonoBehaviour
 						SaveRaceConfiguration();	// Save necessary configuration to start the selected race
 						
 						// Switch to Scene-4 - StreetRace or BeatTime
-						Application.LoadLevel(4);
+						Application.LoadLevel(Constants.SceneNum_LoadLevel);
 				}
 
 				// When Back Button is pressed, load Scene 1, GUI
 				if(TopHudObj.isBackButtonPressed() || Input.GetKeyDown(KeyCode.Escape))
 				{
-						Application.LoadLevel(1);
+						Application.LoadLevel(Constants.SceneNum_Garage);
 				}
 				}
 		}

@@ -56,7 +56,7 @@ public class ModeCareerBottomPanel : MonoBehaviour
 										RaceButton.color = SelectedColor;
 										
 										// Load Scene 4
-										Application.LoadLevel(4);
+										Application.LoadLevel(Constants.SceneNum_LoadLevel);
 								}
 						}
 				}

@@ -37,7 +37,7 @@ public class ModeCareerManager : MonoBehaviour
 			 singletonObj = GameObject.Find("Singleton").GetComponent(typeof(Singleton)) as Singleton;
 			 NumberOfCityOpponentDefeated = singletonObj.GetNumberOfOpponentsDefeated();
 		
-				Singleton.CurrentScene = 3;
+				Singleton.CurrentScene = Constants.SceneNum_GangScreen;
 				
 				//Audio
 				AudioBuffer = new AudioSource[2];

@@ -21,7 +21,7 @@ public class RateUsManager : MonoBehaviour {
 				if(Input.GetTouch(0).phase == TouchPhase.Began)
 				{
 					// Scene 7 is tagged separately in analytics; every other scene logs as garage.
-					if(Singleton.CurrentScene == 7)
+					if(Singleton.CurrentScene == Constants.SceneNum_ResultGangBattle)
 					{
 						FlurryManager.FlurryManagerObj.LogCustomEvent("RateUs Clicked ResultGangBattle");
 					}

@@ -43,7 +43,7 @@ public class ResultGangBattleManager : MonoBehaviour
         singletonObj = GameObject.Find("Singleton").GetComponent<Singleton>();
         GangDetailObj = transform.GetComponent<GangDetails>();
 
-        Singleton.CurrentScene = 7;
+        Singleton.CurrentScene = Constants.SceneNum_ResultGangBattle;
         if (singletonObj.isPlayerFirst == true)
         {
             // The count already includes this win, so subtracting one gives the index of the
@@ -263,7 +263,7 @@ public class ResultGangBattleManager : MonoBehaviour
             // until it is closed.
             if (Time.timeScale != 0)
             {
-                Application.LoadLevel(1);
+                Application.LoadLevel(Constants.SceneNum_Garage);
             }
         }
         else
@@ -524,7 +524,7 @@ public class ResultGangBattleManager : MonoBehaviour
                             if (ContinueButtonTexture.HitTest(Input.GetTouch(0).position) && ContinueButtonTexture.enabled == true)
                             {
                                 AudioBuffer[4].Play();
-                                Application.LoadLevel(1);
+                                Application.LoadLevel(Constants.SceneNum_Garage);
                             }
                         }
                     }

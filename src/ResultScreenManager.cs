@@ -12,7 +12,7 @@ public class ResultScreenManager : MonoBehaviour
 	
 	void Awake()
 	{
-		Singleton.CurrentScene = 6;
+		Singleton.CurrentScene = Constants.SceneNum_ResultScreen;
 		
 		// Any earlier restart forces the block below, which clears the restart count and the ad
 		// counters.
@@ -73,14 +73,14 @@ public class ResultScreenManager : MonoBehaviour
 					{
 						Singleton.RestartCount = 0;
 						if(singletonObj.GetUserSelectedMode() == 0)
-							Application.LoadLevel(7);	
+							Application.LoadLevel(Constants.SceneNum_ResultGangBattle);	
 						else
 						{
 							//First time
 							if(!Singleton.isTutorialShown)
-								Application.LoadLevel(2);
+								Application.LoadLevel(Constants.SceneNum_ModeSelection);
 							else
-								Application.LoadLevel(1);
+								Application.LoadLevel(Constants.SceneNum_Garage);
 						}
 					}
 					
@@ -89,7 +89,7 @@ public class ResultScreenManager : MonoBehaviour
 						//RestartButton
 						if(RestartButton.HitTest(Input.GetTouch(0).position) && RestartButton.enabled)
 						{						
-							Application.LoadLevel(5);
+							Application.LoadLevel(Constants.SceneNum_Gameplay);
 							Singleton.RestartCount ++;
 						}
 					}

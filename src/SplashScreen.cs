@@ -83,7 +83,7 @@ public class SplashScreen : MonoBehaviour {
 				Advertisment.AdvertismentManagerRef.ShowInterstitialAd();
 				// Scene 4 is opened when the tutorial has not yet been shown. Scene 1 is opened
 				// otherwise.
-				Application.LoadLevel(4);
+				Application.LoadLevel(Constants.SceneNum_LoadLevel);
 
 				
 
@@ -103,7 +103,7 @@ public class SplashScreen : MonoBehaviour {
 				// The music volume is reset to full before leaving for the menu.
 				singletoneObj.GetComponent<AudioSource>().volume = 1.0f;
 				Advertisment.AdvertismentManagerRef.ShowInterstitialAd();
-				Application.LoadLevel(1);
+				Application.LoadLevel(Constants.SceneNum_Garage);
 			}
 		}
 	}

@@ -33,7 +33,7 @@ public class TopHudManager : MonoBehaviour {
 		// this line throws.
 		singletonObj = GameObject.Find("Singleton").GetComponent<Singleton>();
 		// Is garage, show the settings icon
-		if (Singleton.CurrentScene == 1) {
+		if (Singleton.CurrentScene == Constants.SceneNum_Garage) {
 			if(Singleton.isTutorialShown)
 				SettingsIcon.enabled = true;
 		} else {
