@@ -130,7 +130,7 @@ public class CinematicsManager : MonoBehaviour {
                 
                 // The guide dialogue is shown only once, and not when the tutorial was shown.
                 if( TutorialManager.TutObj != null && !singletonObj.isGuideIntroShown && !Singleton.isTutorialShown) {
-                    TutorialManager.TutObj.ShowGuidDialogue(0);
+                    TutorialManager.TutObj.ShowGuidDialogue(Constants.Tut_IntroID);
 				    singletonObj.isGuideIntroShown = true;
                 }
 				// Clearing this flag ends the intro for the rest of the game.

@@ -178,7 +178,7 @@ public class GameManager : MonoBehaviour {
 					if(TutorialManager.TutObj != null){
 						if(!singletonObj.isPedalTutorialShown && !Singleton.isTutorialShown){
 							singletonObj.isPedalTutorialShown = true;
-							TutorialManager.TutObj.ShowNormalDialogue(1);
+							TutorialManager.TutObj.ShowNormalDialogue(Constants.Tut_PedalID);
 						}
 					}
 				}
@@ -318,7 +318,7 @@ public class GameManager : MonoBehaviour {
 				// the counter is then reset.
 				if(!isLoseGuideShown && !singletonObj.isPlayerFirst && Singleton.LoseCount >= 3){
 					isLoseGuideShown	=	true;
-					TutorialManager.TutObj.ShowGuidDialogue(8);
+					TutorialManager.TutObj.ShowGuidDialogue(Constants.Tut_LoseGuide);
 					Singleton.LoseCount	=	0;
 				}
 			}

@@ -43,7 +43,7 @@ public class MapCareerIcon : MonoBehaviour {
             // The dialogue is requested once, as the fade finishes.
             if (TutorialManager.TutObj != null)
             {
-                TutorialManager.TutObj.ShowNormalDialogue(5);
+                TutorialManager.TutObj.ShowNormalDialogue(Constants.Tut_ModeSelection);
             }
            
         }

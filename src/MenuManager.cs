@@ -209,7 +209,7 @@ public class MenuManager : MonoBehaviour
                         {
                             ShowRoomManagerObj.ClearTheBlackScreenImmediately();
                             singletoneObj.isUpgradeTutorialShown = true;
-                            TutorialManager.TutObj.ShowGuidDialogue(7);
+                            TutorialManager.TutObj.ShowGuidDialogue(Constants.Tut_Garage);
                             singletoneObj.SetTutorialShown(1);
                             Singleton.isTutorialShown = true;
 

@@ -249,7 +249,7 @@ public class ResultGangBattleManager : MonoBehaviour
                         ContinueButtonTexture.enabled = false;
                         RateUSObj.SetActive(false);
 
-                        TutorialManager.TutObj.ShowGuidDialogue(6);
+                        TutorialManager.TutObj.ShowGuidDialogue(Constants.Tut_GangResultScreen);
                         singletonObj.isGangResultTutorialShown = true;
 
                         StartCoroutine(Delay(1f));
@@ -363,19 +363,19 @@ public class ResultGangBattleManager : MonoBehaviour
                                 isDealerCarBuyTutorialShow = true;
                                 if (NumberOfCityOpponentDefeated <= 1 || NumberOfCityOpponentDefeated == 3)
                                 {
-                                    TutorialManager.TutObj.ShowGuidDialogue(9);
+                                    TutorialManager.TutObj.ShowGuidDialogue(Constants.Tut_DealerCarBuy);
                                 }
                                 if (NumberOfCityOpponentDefeated == 2)
                                 {
-                                    TutorialManager.TutObj.ShowGuidDialogue(11);
+                                    TutorialManager.TutObj.ShowGuidDialogue(Constants.Tut_MotivatingQuote_RacerSins);
                                 }
                                 if (NumberOfCityOpponentDefeated == 5)
                                 {
-                                    TutorialManager.TutObj.ShowGuidDialogue(12);
+                                    TutorialManager.TutObj.ShowGuidDialogue(Constants.Tut_MotivatingQuote_ThunderStreets);
                                 }
                                 if (NumberOfCityOpponentDefeated == 8)
                                 {
-                                    TutorialManager.TutObj.ShowGuidDialogue(10);
+                                    TutorialManager.TutObj.ShowGuidDialogue(Constants.Tut_AllWonMessage);
                                 }
                             }
                         }

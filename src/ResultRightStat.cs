@@ -93,14 +93,14 @@ public class ResultRightStat : MonoBehaviour
 						singletonObj.isResultTutorialShown = true;
 						
 						if(!Singleton.isGamePlayTutorialShown)
-							TutorialManager.TutObj.ShowGuidDialogue(3);
+							TutorialManager.TutObj.ShowGuidDialogue(Constants.Tut_ResultWinID);
 						
 						Singleton.isGamePlayTutorialShown = true;
 					}	
 					else
 					{
 						if(!Singleton.isGamePlayTutorialShown)
-						TutorialManager.TutObj.ShowGuidDialogue(4);
+						TutorialManager.TutObj.ShowGuidDialogue(Constants.Tut_RetryID);
 					}
 				}
 			}
