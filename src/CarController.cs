@@ -159,11 +159,11 @@ public class CarController : MonoBehaviour {
 		if( GetCurrentGearNumber() == 0 && isBikeModel ) {
 
 			if(!Singleton.isGamePlayTutorialShown){
-				BikeAnimRef.SetBikeAnimation( 2);
+				BikeAnimRef.SetBikeAnimation( Constants.BikeAnim_Wheelie);
 				StartCoroutine( BikeDriveAnim(3.0f));
 			}
 			else {
-				BikeAnimRef.SetBikeAnimation( 3);
+				BikeAnimRef.SetBikeAnimation( Constants.BikeAnim_Drive);
 			}		
 		}
 
@@ -183,7 +183,7 @@ public class CarController : MonoBehaviour {
 
 			UpdateAccelrationValue(1);
 			if( GetCurrentGearNumber() == 0 && isBikeModel) {
-				BikeAnimRef.SetBikeAnimation( 2);
+				BikeAnimRef.SetBikeAnimation( Constants.BikeAnim_Wheelie);
 				StartCoroutine( BikeDriveAnim(3.0f));
 			}
 			break;
@@ -194,7 +194,7 @@ public class CarController : MonoBehaviour {
 
 			UpdateAccelrationValue(2);
 			if( GetCurrentGearNumber() == 0 && isBikeModel) {
-				BikeAnimRef.SetBikeAnimation( 2);
+				BikeAnimRef.SetBikeAnimation( Constants.BikeAnim_Wheelie);
 				StartCoroutine( BikeDriveAnim(3.0f));
 			}
 
@@ -263,7 +263,7 @@ public class CarController : MonoBehaviour {
 		if( !isNitroActive) {
 
 			if( isBikeModel) {
-				BikeAnimRef.SetBikeAnimation( 4);
+				BikeAnimRef.SetBikeAnimation( Constants.BikeAnim_Nitro);
 			}
 			isNitroActive = true;
 			NitroBoostParticle.emit = true;
@@ -289,20 +289,20 @@ public class CarController : MonoBehaviour {
 		isNitroActive = false;
 		carSpecObj.GetEngineObj().AccelerationFactor = AccelrationBeforeNitro;
 		if( isBikeModel ) {
-			BikeAnimRef.SetBikeAnimation(3);
+			BikeAnimRef.SetBikeAnimation(Constants.BikeAnim_Drive);
 		}
 		NitroBoostParticle.emit = false;
 	}
 
 	public void CountDownStarted () {
 		if( isBikeModel ) {
-			BikeAnimRef.SetBikeAnimation(1);
+			BikeAnimRef.SetBikeAnimation(Constants.BikeAnim_EngineRev);
 		}
 	}
 
 	public void CountDownOver () {
 		if( isBikeModel ) {
-			BikeAnimRef.SetBikeAnimation(3);
+			BikeAnimRef.SetBikeAnimation(Constants.BikeAnim_Drive);
 		}
 	}
 
@@ -531,11 +531,11 @@ public class CarController : MonoBehaviour {
 		if( isBikeModel ) {
 
 			if( BikeType == 1) {
-				BikeAnimRef.SetBikeAnimation(10);
+				BikeAnimRef.SetBikeAnimation(Constants.BikeAnim_Skid);
 				StartCoroutine( BikeDriveENDAnim (3.0f));
 			}
 			else {
-				BikeAnimRef.SetBikeAnimation(5);
+				BikeAnimRef.SetBikeAnimation(Constants.BikeAnim_DriveEnd);
 			}
 
 		}
@@ -551,15 +551,15 @@ public class CarController : MonoBehaviour {
 
 			if( BikeType == 1) {
 				if( randomAnim == 0) {
-					BikeAnimRef.SetBikeAnimation( 9);
+					BikeAnimRef.SetBikeAnimation( Constants.BikeAnim_Ride);
 
 				}
 				if( randomAnim == 1) {
-					BikeAnimRef.SetBikeAnimation( 6);
+					BikeAnimRef.SetBikeAnimation( Constants.BikeAnim_DriveAct1);
 					StartCoroutine( ShowStoppie180Anim(3.0f));
 				}
 				if( randomAnim == 2) {
-					BikeAnimRef.SetBikeAnimation( 6);
+					BikeAnimRef.SetBikeAnimation( Constants.BikeAnim_DriveAct1);
 					StartCoroutine( ExtraStopAnim(2.5f));
 				}
 			}
@@ -567,11 +567,11 @@ public class CarController : MonoBehaviour {
 
 				// Other bike types play 6 then 7 two times in three, and 6 alone otherwise.
 				if( randomAnim == 0 || randomAnim == 1) {
-					BikeAnimRef.SetBikeAnimation( 6);
+					BikeAnimRef.SetBikeAnimation( Constants.BikeAnim_DriveAct1);
 					StartCoroutine( ExtraStopAnim(2.5f));
 				}
 				if( randomAnim == 2) {
-					BikeAnimRef.SetBikeAnimation( 6);
+					BikeAnimRef.SetBikeAnimation( Constants.BikeAnim_DriveAct1);
 				}
 			}			
 		}
@@ -580,14 +580,14 @@ public class CarController : MonoBehaviour {
 	IEnumerator ShowStoppie180Anim( float time_ ) {
 		yield return new WaitForSeconds( time_ );
 		if( isBikeModel ) {
-			BikeAnimRef.SetBikeAnimation( 8);
+			BikeAnimRef.SetBikeAnimation( Constants.BikeAnim_Stoppie180);
 		}
 	}
 	
 	IEnumerator ExtraStopAnim( float time_ ) {
 		yield return new WaitForSeconds( time_ );
 		if( isBikeModel ) {
-			BikeAnimRef.SetBikeAnimation( 7);
+			BikeAnimRef.SetBikeAnimation( Constants.BikeAnim_ExtraStop);
 		}
 	}
 
@@ -597,14 +597,14 @@ public class CarController : MonoBehaviour {
 	IEnumerator BikeDriveAnim( float time_ )  {
 		yield return new WaitForSeconds( time_ );
 		if( isBikeModel ) {
-			BikeAnimRef.SetBikeAnimation(3);		
+			BikeAnimRef.SetBikeAnimation(Constants.BikeAnim_Drive);		
 		}
 	}
 
 	IEnumerator BikeDriveENDAnim( float time_ ) {
 		yield return new WaitForSeconds( time_ );
 		if( isBikeModel ) {
-			BikeAnimRef.SetBikeAnimation(5);
+			BikeAnimRef.SetBikeAnimation(Constants.BikeAnim_DriveEnd);
 		}
 	}
 

@@ -142,7 +142,7 @@ public class CarShowRoom : MonoBehaviour {
             TopHudObj.SetCarName(CarID_);
             if (!isDealerShowroom)
             {
-                (CurrentlyDisplayCar.transform.FindChild("biker+crb-Y_Prefab")).GetComponent<BikeAnimationManager>().SetBikeAnimation(11);
+                (CurrentlyDisplayCar.transform.FindChild("biker+crb-Y_Prefab")).GetComponent<BikeAnimationManager>().SetBikeAnimation(Constants.BikeAnim_Mount);
             }
 
             

@@ -361,7 +361,7 @@ public class GameManager : MonoBehaviour {
 
 		if(PlayerCarObject.GetComponent<CarController>().isBikeModel){
 		
-			PlayerCarObject.GetComponent<CarController>().BikeModelObj.GetComponent<BikeAnimationManager>().SetBikeAnimation(11);
+			PlayerCarObject.GetComponent<CarController>().BikeModelObj.GetComponent<BikeAnimationManager>().SetBikeAnimation(Constants.BikeAnim_Mount);
 		}
 	}
 	
@@ -375,7 +375,7 @@ public class GameManager : MonoBehaviour {
 		AiControllerRef.enabled		= true;
 
 		if(AiCarObject.GetComponent<CarController>().isBikeModel){
-			AiCarObject.GetComponent<CarController>().BikeModelObj.GetComponent<BikeAnimationManager>().SetBikeAnimation(11);
+			AiCarObject.GetComponent<CarController>().BikeModelObj.GetComponent<BikeAnimationManager>().SetBikeAnimation(Constants.BikeAnim_Mount);
 		}
 	}
 
@@ -411,7 +411,7 @@ public class GameManager : MonoBehaviour {
 			if(!isScreenCapturing){
 
 				if(PlayerCarObject.GetComponent<CarController>().isBikeModel){
-					PlayerCarObject.GetComponent<CarController>().BikeModelObj.GetComponent<BikeAnimationManager>().SetBikeAnimation(3);
+					PlayerCarObject.GetComponent<CarController>().BikeModelObj.GetComponent<BikeAnimationManager>().SetBikeAnimation(Constants.BikeAnim_Drive);
 				}
 
 				PlayerCarObject.transform.position = CarPictureSpwanPos.position;
@@ -440,7 +440,7 @@ public class GameManager : MonoBehaviour {
 			if(!isScreenCapturing){
 
 				if(AiCarObject.GetComponent<CarController>().isBikeModel){
-					AiCarObject.GetComponent<CarController>().BikeModelObj.GetComponent<BikeAnimationManager>().SetBikeAnimation(3);
+					AiCarObject.GetComponent<CarController>().BikeModelObj.GetComponent<BikeAnimationManager>().SetBikeAnimation(Constants.BikeAnim_Drive);
 
 					if(AiCarObject.GetComponent<CarController>().BikeType == 2){
 						// This shifts the shared spawn transform itself, so the change lasts for
