@@ -56,15 +56,15 @@ public class AiAgent : MonoBehaviour
 		Power = CarProperties.BaseCarValues [AiCarNumber].Power;
 		
 		for (int i = 0; i<GangDetailsObj.GetEngineUpgradeLevel (); i++) {
-			Power += CarProperties.BaseCarValues [AiCarNumber].Power * 0.015f;
+			Power += CarProperties.BaseCarValues [AiCarNumber].Power * Constants.EngineUpgradeLevel;
 		}
 		
 		for (int i = 0; i<GangDetailsObj.GetTurboUpgradeLevel (); i++) {
-			Power += CarProperties.BaseCarValues [AiCarNumber].Power * 0.007f;
+			Power += CarProperties.BaseCarValues [AiCarNumber].Power * Constants.TurboUpgradeLevel;
 		}
 		
 		for (int i = 0; i<GangDetailsObj.GetInt_Ex_UpgradeLevell (); i++) {
-			Power += CarProperties.BaseCarValues [AiCarNumber].Power * 0.003f;
+			Power += CarProperties.BaseCarValues [AiCarNumber].Power * Constants.IntExUpgradeLevel;
 		}
 		
 		return Power;
@@ -78,7 +78,7 @@ public class AiAgent : MonoBehaviour
 		Weight = CarProperties.BaseCarValues [AiCarNumber].Weight;
 		
 		for (int i = 0; i<GangDetailsObj.GetBodyUpgradeLevel (); i++) {
-			Weight += CarProperties.BaseCarValues [AiCarNumber].Weight * -0.007f;
+			Weight += CarProperties.BaseCarValues [AiCarNumber].Weight * Constants.BodyUpgradeLevel;
 		}
 		
 		
@@ -92,7 +92,7 @@ public class AiAgent : MonoBehaviour
 	{
 		Grip = CarProperties.BaseCarValues [AiCarNumber].Grip;
 		for (int i = 0; i<GangDetailsObj.GetTyreUpgradeLevel(); i++) {
-			Grip += CarProperties.BaseCarValues [AiCarNumber].Grip * 0.015f;
+			Grip += CarProperties.BaseCarValues [AiCarNumber].Grip * Constants.TyreUpgradeLevel;
 		}
 	
 		return Grip;

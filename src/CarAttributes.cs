@@ -48,9 +48,9 @@ public class CarAttributes : MonoBehaviour {
 		// stat unit to pixels, so with a 90 pixel bar a Power of 3000 fills it.
 		Display_TotalBarValue        = AnyEmptyBar.pixelInset.width;
 		
-		Steps_PowerBarValue			 =	Display_TotalBarValue/3000;
-		Steps_WeightBarValue		 =	Display_TotalBarValue/3300;
-		Steps_GripBarValue			 =	Display_TotalBarValue/900;
+		Steps_PowerBarValue			 =	Display_TotalBarValue/Constants.Power_TotalBarValue;
+		Steps_WeightBarValue		 =	Display_TotalBarValue/Constants.Weight_TotalBarValue;
+		Steps_GripBarValue			 =	Display_TotalBarValue/Constants.Grip_TotalBarValue;
 		
 		// Unsubscribed after the first call so the widths are measured only once.
 		GuiPorting.OnPortingDone  -=   GetTotalBarValueAfterPorting;   //Unregister event
@@ -331,7 +331,7 @@ public class CarAttributes : MonoBehaviour {
 			
 			// The gain comes from the base Power, so every level adds the same amount: 200 base
 			// gives 200*0.015*20 = 60.
-			return CarProperties.BaseCarValues[CarID_].Power*0.015f*20;
+			return CarProperties.BaseCarValues[CarID_].Power*Constants.EngineUpgradeLevel*20;
 		}
 		return    0;
 	}
@@ -340,7 +340,7 @@ public class CarAttributes : MonoBehaviour {
 	{
 		if(CarProperties.CarValues[CarID_].TurboLevel <= NumOfUpgradeLevels)
 		{
-			return CarProperties.BaseCarValues[CarID_].Power*0.007f*20;
+			return CarProperties.BaseCarValues[CarID_].Power*Constants.TurboUpgradeLevel*20;
 		}
 		return 0;
 	}
@@ -349,7 +349,7 @@ public class CarAttributes : MonoBehaviour {
 	{
 		if(CarProperties.CarValues[CarID_].Int_Ex_Level <= NumOfUpgradeLevels)
 		{
-			return CarProperties.BaseCarValues[CarID_].Power*0.003f*20;
+			return CarProperties.BaseCarValues[CarID_].Power*Constants.IntExUpgradeLevel*20;
 		}
 		return    0;
 	}
@@ -360,7 +360,7 @@ public class CarAttributes : MonoBehaviour {
 		{
 			// The product is truncated before scaling, so a base Grip of 200 gives (int)3*10 = 30,
 			// and a base below 67 gives 0.
-			return (int)(CarProperties.BaseCarValues[CarID_].Grip*0.015f)*10;
+			return (int)(CarProperties.BaseCarValues[CarID_].Grip*Constants.TyreUpgradeLevel)*10;
 		}
 		return    0;
 	}
@@ -371,7 +371,7 @@ public class CarAttributes : MonoBehaviour {
 		{
 			// Negative, as the body lightens the car: a base Weight of 3000 gives 3000*-0.007*5 =
 			// -105.
-			return CarProperties.BaseCarValues[CarID_].Weight*-0.007f*5;
+			return CarProperties.BaseCarValues[CarID_].Weight*Constants.BodyUpgradeLevel*5;
 		}
 		return 0;
 	}

@@ -112,11 +112,11 @@ public class CarController : MonoBehaviour {
 			if (!isInitalLaunchShiftPointSet) {
 				isInitalLaunchShiftPointSet = true;
 				SumOfShiftPointOffsets = 35;
-				MainShiftPoint = 75;
+				MainShiftPoint = Constants.Inital_ShiftPoint;
 				FirstBulbLimit = MainShiftPoint - 30;
 				SecondBulbLimit = MainShiftPoint - 25;
 				ThirdBuldBulbLimit = MainShiftPoint - 20;
-				GoodBulbLimit = MainShiftPoint - 10;
+				GoodBulbLimit = MainShiftPoint - Constants.Inital_ShiftPoint_MainBulbOffset_Good;
 			}
 		} else {
 			// Limits for later gears, set once: phase 1 under 55%, 2 up to 60, 3 up to 65, 4 up to
@@ -124,11 +124,11 @@ public class CarController : MonoBehaviour {
 			if (!isOtherLaunchShiftPointSet) {
 				isOtherLaunchShiftPointSet = true;
 				SumOfShiftPointOffsets = 30;
-				MainShiftPoint = 85;
+				MainShiftPoint = Constants.ShiftPoint;
 				FirstBulbLimit = MainShiftPoint - 25;
 				SecondBulbLimit = MainShiftPoint - 20;
 				ThirdBuldBulbLimit = MainShiftPoint - 15;
-				GoodBulbLimit = MainShiftPoint - 8;
+				GoodBulbLimit = MainShiftPoint - Constants.ShiftPoint_MainBulbOffset_Good;
 			}
 		}
 
@@ -269,9 +269,9 @@ public class CarController : MonoBehaviour {
 			NitroBoostParticle.emit = true;
 			AccelrationBeforeNitro = carSpecObj.GetEngineObj().AccelerationFactor;
 
-			carSpecObj.GetEngineObj().AccelerationFactor*=1.04f;
+			carSpecObj.GetEngineObj().AccelerationFactor*=Constants.NitroAccelrationRelativeAddtion;
 
-			float tempTime = 3.0f + (0.5f*carSpecObj.GetEngineObj().NitroLevel);
+			float tempTime = Constants.NitroBaseTimer + (Constants.NitroTimeOut*carSpecObj.GetEngineObj().NitroLevel);
 
 			StartCoroutine(NitroTimer(tempTime));
 		}
@@ -413,7 +413,7 @@ public class CarController : MonoBehaviour {
 
 		Vector3 carVelocity = transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
 		// Local forward velocity / 1.5, truncated; 30 gives 20. Reversing gives a negative speed.
-		CarSpeed = (int)(carVelocity.z / 1.5f);
+		CarSpeed = (int)(carVelocity.z / Constants.MPH_Divider);
 
 	
 		// Top speed only ever rises.

@@ -155,25 +155,25 @@ public class CarSpecifications : MonoBehaviour {
 	void SetGripValueToVehicle( float GripAttributeValue_ ) {
 		
 		WheelFrictionCurve forwardFrictionFL = GetWheelObj_FL().collider.forwardFriction;
-		forwardFrictionFL.stiffness = GripAttributeValue_ / 60.0f;
+		forwardFrictionFL.stiffness = GripAttributeValue_ / Constants.Grip_DivideValue;
 		GetWheelObj_FL().collider.forwardFriction = forwardFrictionFL;
 		
 		
 		
 		WheelFrictionCurve forwardFrictionFR = GetWheelObj_FR().collider.forwardFriction;
-		forwardFrictionFR.stiffness = GripAttributeValue_ / 60.0f;
+		forwardFrictionFR.stiffness = GripAttributeValue_ / Constants.Grip_DivideValue;
 		GetWheelObj_FR().collider.forwardFriction = forwardFrictionFR;
 		
 		
 		
 		WheelFrictionCurve forwardFrictionRL = GetWheelObj_RL().collider.forwardFriction;
-		forwardFrictionRL.stiffness = GripAttributeValue_ / 60.0f;
+		forwardFrictionRL.stiffness = GripAttributeValue_ / Constants.Grip_DivideValue;
 		GetWheelObj_RL().collider.forwardFriction = forwardFrictionRL;
 		
 		
 		
 		WheelFrictionCurve forwardFrictionRR = GetWheelObj_RR().collider.forwardFriction;
-		forwardFrictionRR.stiffness = GripAttributeValue_ / 60.0f;
+		forwardFrictionRR.stiffness = GripAttributeValue_ / Constants.Grip_DivideValue;
 		GetWheelObj_RR().collider.forwardFriction = forwardFrictionRR;	
 	}
 

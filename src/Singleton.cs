@@ -143,7 +143,7 @@ public class Singleton : MonoBehaviour {
 
         // A screen counts as low-end when either side is under 500 pixels. For example, 480x800
         // sets IsLowHansetSupport, while 540x960 does not.
-        if (Screen.width >= 500 && Screen.height >= 500)
+        if (Screen.width >= Constants.LowEndHandsetXY && Screen.height >= Constants.LowEndHandsetXY)
         {
         }
         else

@@ -163,7 +163,7 @@ public class TopHudManager : MonoBehaviour {
 		UpdatePlayerLevel();
 		LevelText.text = ""+CurrentPlayerLevel;
 		// Have Frame Size Same As the Level Bar Size Of the Spirit
-		float pixelWidth = ((43.25f/RequiredGamesForLevel(CurrentPlayerLevel))*NumberOfGamesPlayed);
+		float pixelWidth = ((Constants.TotalLevelBarValue/RequiredGamesForLevel(CurrentPlayerLevel))*NumberOfGamesPlayed);
 		Rect tempRect = LevelBar.pixelInset;
 		tempRect.width = pixelWidth;
 		LevelBar.pixelInset = tempRect;
