@@ -36,7 +36,7 @@ public class GarageBuyButtons : MonoBehaviour {
     public static event ClickAction OnDriveButtonClicked;
 
 	public GUIText ReqLevelText;
-	public int[] RequiredLevel = new int[10];
+	public int[] RequiredLevel = new int[CarProperties.NumberOfCars];
 	bool isRequiredLevelAvailable = true;
 	/// <summary>
 	/// Set-up waits for GUI porting to finish, since the background inset and gold button position

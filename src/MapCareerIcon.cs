@@ -12,7 +12,7 @@ public class MapCareerIcon : MonoBehaviour {
     {
         singletonObj = GameObject.Find("Singleton").GetComponent<Singleton>();
         // Every three defeats selects the next icon; nine or more defeats keep the last one.
-        int TempVal = Mathf.Min(singletonObj.GetNumberOfOpponentsDefeated() / 3, 2);
+        int TempVal = Mathf.Min(singletonObj.GetNumberOfOpponentsDefeated() / Constants.NumberOfOponentsPerCity, 2);
         RivalIcon.guiTexture.texture = CareerGangIcons[TempVal];
     }
 

@@ -488,7 +488,7 @@ public class MenuManager : MonoBehaviour
     {
         // Bikes with no dollar and no gold price count as owned; free slots are filled with -1,
         // and more than ten owned bikes would overflow the array.
-        int[] TempList = new int[10];
+        int[] TempList = new int[CarProperties.NumberOfCars];
         int HaveFromCount = 0;
 
         for (int i = 0; i < CarProperties.CarValues.Length; i++)

@@ -67,15 +67,15 @@ public class ModeCareerBottomPanel : MonoBehaviour
 				Vector3 viewPort = Pointer.transform.position;
 				// The pointer sits over one of three slots chosen by defeats mod 3, e.g. 4
 				// defeated gives 1, so x = 0.47.
-				if(NumberOfCityOpponentDefeated % 3 == 0)
+				if(NumberOfCityOpponentDefeated % Constants.NumberOfOponentsPerCity == 0)
 				{
 					viewPort.x = 0.17f;
 				}
-				else if(NumberOfCityOpponentDefeated % 3 == 1)
+				else if(NumberOfCityOpponentDefeated % Constants.NumberOfOponentsPerCity == 1)
 				{
 					viewPort.x = 0.47f;
 				}
-				else if(NumberOfCityOpponentDefeated % 3 == 2)
+				else if(NumberOfCityOpponentDefeated % Constants.NumberOfOponentsPerCity == 2)
 				{
 					viewPort.x = 0.77f;
 				}

@@ -54,7 +54,7 @@ public class ModeCareerManager : MonoBehaviour
 		{
 				// Each logo covers three opponents, e.g. 5 defeated gives logo 1; nine defeated
 				// keep the last set's logo.
-				int LogoId = Mathf.Min(NumberOfCityOpponentDefeated / 3, 2);
+				int LogoId = Mathf.Min(NumberOfCityOpponentDefeated / Constants.NumberOfOponentsPerCity, 2);
 				Logo.texture = LogoCollection[LogoId];													// EMember Logo Updation
 				Title.texture = TitleCollection[LogoId];												// EMember Title Updation
 		}
@@ -64,7 +64,7 @@ public class ModeCareerManager : MonoBehaviour
 				
 				// Index of the first card of the current set, e.g. 5 defeated gives 3; nine
 				// defeated keep the last set, 6.
-				int index = Mathf.Min(NumberOfCityOpponentDefeated / 3, 2) * 3;										// Finding set of characters the player is fighting
+				int index = Mathf.Min(NumberOfCityOpponentDefeated / Constants.NumberOfOponentsPerCity, 2) * Constants.NumberOfOponentsPerCity;										// Finding set of characters the player is fighting
 				
 				// Cards start off to the right, 0.3 apart, and TranslateCharacters slides them to
 				// x 0.
@@ -115,7 +115,7 @@ public class ModeCareerManager : MonoBehaviour
 		{
 				// The cross marks follow defeats within the set shown: 0 to 2, or 3 once all nine are
 				// beaten.
-				int DefeatedInSet = NumberOfCityOpponentDefeated - Mathf.Min(NumberOfCityOpponentDefeated / 3, 2) * 3;
+				int DefeatedInSet = NumberOfCityOpponentDefeated - Mathf.Min(NumberOfCityOpponentDefeated / Constants.NumberOfOponentsPerCity, 2) * Constants.NumberOfOponentsPerCity;
 				if( DefeatedInSet >= 1 )
 				{
 						Characters[Index].GetComponent<ModeCharacterDetails>().ShowCrossMark();

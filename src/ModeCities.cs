@@ -41,7 +41,7 @@ public class ModeCities : MonoBehaviour {
 
 		// Integer division: 0-2 defeated gives 0 (New York), 3-5 gives 1 (London), 6-8 gives 2
 		// (Tokyo).
-		CurrentCity = NumberOfOpponentsDefeated / 3;
+		CurrentCity = NumberOfOpponentsDefeated / Constants.NumberOfOponentsPerCity;
 		// Selection starts on the current city so ShowCityStatus opens with the playable panel and
 		// indicators shown.
 		SelectedCity = CurrentCity;

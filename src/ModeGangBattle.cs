@@ -23,7 +23,7 @@ public class ModeGangBattle : MonoBehaviour
 		RewardText.text = "" + transform.GetComponent<GangDetails>().GetRewardAmount();
 		// Same three-opponents-per-city rule as ModeCities; LogoCollection holds three logos, so
 		// nine or more defeated keep the last one.
-		int CurrentCity = Mathf.Min(singletonObj.GetNumberOfOpponentsDefeated() / 3, 2);
+		int CurrentCity = Mathf.Min(singletonObj.GetNumberOfOpponentsDefeated() / Constants.NumberOfOponentsPerCity, 2);
 		Logo.texture = LogoCollection[CurrentCity];
 	}
 	void Update()

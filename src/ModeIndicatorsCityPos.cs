@@ -15,15 +15,15 @@ public class ModeIndicatorsCityPos : MonoBehaviour {
 	{
 		singletonObj = GameObject.Find("Singleton").GetComponent<Singleton>();
 		// Counts of nine or more keep the last city, Tokyo.
-		if(singletonObj.GetNumberOfOpponentsDefeated() / 3 == 0)
+		if(singletonObj.GetNumberOfOpponentsDefeated() / Constants.NumberOfOponentsPerCity == 0)
 		{
 			transform.position = NewyorkPos;
 		}
-		if(singletonObj.GetNumberOfOpponentsDefeated() / 3 == 1)
+		if(singletonObj.GetNumberOfOpponentsDefeated() / Constants.NumberOfOponentsPerCity == 1)
 		{
 			transform.position = LondonPos;
 		}
-		if(singletonObj.GetNumberOfOpponentsDefeated() / 3 >= 2)
+		if(singletonObj.GetNumberOfOpponentsDefeated() / Constants.NumberOfOponentsPerCity >= 2)
 		{
 			transform.position = TokyoPos;
 		}

@@ -91,7 +91,7 @@ public class ResultGangBattleManager : MonoBehaviour
         Vector3 Temp= Vector3.zero;
         // Index of the card within its group of three. Example: 7 defeated gives No = 6, UseNo =
         // 1, so the card sits in the middle at x = 0.
-        int No = (NumberOfCityOpponentDefeated / 3) * 3;
+        int No = (NumberOfCityOpponentDefeated / Constants.NumberOfOponentsPerCity) * Constants.NumberOfOponentsPerCity;
         int UseNo = NumberOfCityOpponentDefeated - No;        
         if (UseNo == 0)
         {
@@ -116,7 +116,7 @@ public class ResultGangBattleManager : MonoBehaviour
         }
 
         // These two values are not read again below.
-        No = ((NumberOfCityOpponentDefeated + 1) / 3) * 3;
+        No = ((NumberOfCityOpponentDefeated + 1) / Constants.NumberOfOponentsPerCity) * Constants.NumberOfOponentsPerCity;
         UseNo = (NumberOfCityOpponentDefeated + 1) - No;
 
         SecondCardTargetPos = new Vector3(-0.4f, -0.11f, 0f);
