@@ -79,7 +79,7 @@ public class CameraManager : MonoBehaviour
 
 		// Static delegate: DeregisterCameraEvents must be called before this object is destroyed,
 		// or the event keeps a reference to it.
-		PlayerController.OnGearChange =(PlayerController.ClickAction)System.Delegate.Combine(PlayerController.OnGearChange , new PlayerController.ClickAction (CameraOnGearChange)); // called when player touches gear up or down ..used to change fieldview
+		PlayerController.OnGearChange += new PlayerController.ClickAction (CameraOnGearChange); // called when player touches gear up or down ..used to change fieldview
 
         // Called with StageIndex -1 to load node 0.
         ChangeToNextStage();
@@ -99,7 +99,7 @@ public class CameraManager : MonoBehaviour
 
 	public void DeregisterCameraEvents()
 	{
-		PlayerController.OnGearChange =(PlayerController.ClickAction)System.Delegate.Remove(PlayerController.OnGearChange , new PlayerController.ClickAction (CameraOnGearChange));
+		PlayerController.OnGearChange -= new PlayerController.ClickAction (CameraOnGearChange);
 	}
 
 

@@ -553,7 +553,7 @@ public class MenuManager : MonoBehaviour
     {
         // The thumbs-up shows only on the home state, and only if some bike priced above zero in
         // either currency is affordable.
-        if ((int)GameState == 0)
+        if (GameState == States.Home)
         {
             bool enableVal = false;
             for (int i = 0; i < CarProperties.CarValues.Length; i++)

@@ -88,7 +88,7 @@ public class MenuScrollList : MonoBehaviour
 										float tempOff = touch.position.x - BeganTouchPosition.x;
 										// For example, a 200 px drag on a 1000 px wide screen
 										// gives 0.2 * 0.10 = 0.02 viewport units.
-										float relativeOff = ((float)tempOff / Screen.width) * 0.10f;							// Since the screen starts at -1 com-ordinates and ends at 1 
+										float relativeOff = (tempOff / Screen.width) * 0.10f;							// Since the screen starts at -1 com-ordinates and ends at 1 
 										StatusGuiText.guiText.text = "Moved";
 										isListScrolled = true;
 										ScrollList(relativeOff);	// Move List
@@ -234,7 +234,7 @@ public class MenuScrollList : MonoBehaviour
 				CardSize = (List[0].GetComponent(typeof(MyIconCard)) as MyIconCard).GetBackgroundWidth();
 				// Converts card width plus padding from pixels to viewport units, e.g. (100 + 20)
 				// / 1200 = 0.1.
-				itemSize = ((float)(CardSize + PagePadding) * (1.0f/(float)Screen.width));
+				itemSize = ((CardSize + PagePadding) * (1.0f/(float)Screen.width));
 				
 				for(int i = 0; i < ListLength ; i++)
 				{

@@ -57,8 +57,8 @@ public class ModeCities : MonoBehaviour {
 			{
 				if (Input.GetTouch(0).phase == TouchPhase.Began) 
 				{
-					if(!((AudioSource)transform.GetComponent<AudioSource>()).audio.isPlaying)
-						((AudioSource)transform.GetComponent<AudioSource>()).audio.Play();
+					if(!transform.GetComponent<AudioSource>().audio.isPlaying)
+						transform.GetComponent<AudioSource>().audio.Play();
 					NewYork.color = Color.yellow;
 					London.color = OriginalColor;
 					Tokyo.color = OriginalColor;
@@ -74,8 +74,8 @@ public class ModeCities : MonoBehaviour {
 				{
 					if (Input.GetTouch(0).phase == TouchPhase.Began) 
 					{
-						if(!((AudioSource)transform.GetComponent<AudioSource>()).audio.isPlaying)
-							((AudioSource)transform.GetComponent<AudioSource>()).audio.Play();
+						if(!transform.GetComponent<AudioSource>().audio.isPlaying)
+							transform.GetComponent<AudioSource>().audio.Play();
 						London.color = Color.yellow;
 						NewYork.color = OriginalColor;
 						Tokyo.color = OriginalColor;
@@ -88,8 +88,8 @@ public class ModeCities : MonoBehaviour {
 				{
 					if (Input.GetTouch(0).phase == TouchPhase.Began) 
 					{
-						if(!((AudioSource)transform.GetComponent<AudioSource>()).audio.isPlaying)
-							((AudioSource)transform.GetComponent<AudioSource>()).audio.Play();
+						if(!transform.GetComponent<AudioSource>().audio.isPlaying)
+							transform.GetComponent<AudioSource>().audio.Play();
 						Tokyo.color = Color.yellow;
 						London.color = OriginalColor;
 						NewYork.color = OriginalColor;

@@ -45,7 +45,7 @@ public class ModeStreetRace : MonoBehaviour {
 			{
 				// Sound only plays when the choice changes, since a held touch hits every frame.
 				if(Difficulty != 1)
-					((AudioSource)transform.GetComponent<AudioSource>()).audio.Play();
+					transform.GetComponent<AudioSource>().audio.Play();
 				Difficulty = 1;
 				Easy.color = SelectedColor;
 				Medium.color = OriginalColor;
@@ -56,7 +56,7 @@ public class ModeStreetRace : MonoBehaviour {
 			if (Medium.HitTest(Input.GetTouch(0).position) && Medium.enabled == true) 
 			{
 				if(Difficulty != 2)
-					((AudioSource)transform.GetComponent<AudioSource>()).audio.Play();
+					transform.GetComponent<AudioSource>().audio.Play();
 				Difficulty = 2;
 				Medium.color = SelectedColor;
 				Easy.color = OriginalColor;
@@ -66,7 +66,7 @@ public class ModeStreetRace : MonoBehaviour {
 			if (Hard.HitTest(Input.GetTouch(0).position) && Hard.enabled == true) 
 			{
 				if(Difficulty != 3)
-					((AudioSource)transform.GetComponent<AudioSource>()).audio.Play();
+					transform.GetComponent<AudioSource>().audio.Play();
 				Difficulty = 3;
 				Hard.color = SelectedColor;
 				Easy.color = OriginalColor;
@@ -77,7 +77,7 @@ public class ModeStreetRace : MonoBehaviour {
 			if(ForthMile.HitTest(Input.GetTouch(0).position) && ForthMile.enabled == true)
 			{
 				if(DistanceMode != 1)
-					((AudioSource)transform.GetComponent<AudioSource>()).audio.Play();
+					transform.GetComponent<AudioSource>().audio.Play();
 				DistanceMode = 1;
 				ForthMile.color = SelectedColor;
 				HalfMile.color = OriginalColor;
@@ -85,14 +85,14 @@ public class ModeStreetRace : MonoBehaviour {
 			if(HalfMile.HitTest(Input.GetTouch(0).position) && HalfMile.enabled == true)
 			{
 				if(DistanceMode != 2)
-					((AudioSource)transform.GetComponent<AudioSource>()).audio.Play();
+					transform.GetComponent<AudioSource>().audio.Play();
 				DistanceMode = 2;
 				HalfMile.color = SelectedColor;
 				ForthMile.color = OriginalColor;
 			}
 			if (RaceButton.HitTest(Input.GetTouch(0).position) && RaceButton.enabled == true)
 			{
-				((AudioSource)transform.GetComponent<AudioSource>()).audio.Play();
+				transform.GetComponent<AudioSource>().audio.Play();
 				isRaceHit = true;
 				RaceButton.color = SelectedColor;
 			}
@@ -106,7 +106,7 @@ public class ModeStreetRace : MonoBehaviour {
 	void SetStreetRaceReward(int DifficultyLevel_)
 	{
 		RewardAmount = RewardRef.GetRewaredMoney(singletonObj.GetNumberOfOpponentsDefeated(),DifficultyLevel_);
-		RewardAmount = (int)((float)RewardAmount * 0.8f);
+		RewardAmount = (int)(RewardAmount * 0.8f);
 		RewardText.text = "" + RewardAmount;
 	}
 	/// <summary>

@@ -20,7 +20,7 @@ public class MyCarsManager : MenuScrollList
 
 	public void SetMyCarTextures()
 	{
-		TopHudObj = (TopHudManager)GameObject.FindGameObjectWithTag("TopHudManager").GetComponent<TopHudManager>();
+		TopHudObj = GameObject.FindGameObjectWithTag("TopHudManager").GetComponent<TopHudManager>();
 		int index = 0;
 		//From List Available
 		for(int vIndex = 0;vIndex < 10;vIndex++)
