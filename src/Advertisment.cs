@@ -16,7 +16,7 @@ public class Advertisment : MonoBehaviour {
 	bool isBannerShown;
 	bool isFirstScreenAdShown;
 	
-	string FullScreen_appId;
+	string FullScreen_adUnitId;
 	bool isShownad;
 
 	public static int NextAdShownScreenID = 2;
@@ -37,7 +37,7 @@ public class Advertisment : MonoBehaviour {
 		}
 		
 		
-		FullScreen_appId ="YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
+		FullScreen_adUnitId ="YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
 		
 		MobileAds.Initialize("YOUR_ADMOB_APP_ID");	// the app id, not the interstitial unit id
 		RequestInterstitial ();
@@ -105,7 +105,7 @@ public class Advertisment : MonoBehaviour {
             this.interstitial.Destroy();
         }
 
-        this.interstitial = new InterstitialAd(FullScreen_appId);
+        this.interstitial = new InterstitialAd(FullScreen_adUnitId);
         this.request =    new AdRequest.Builder().Build(); 
 
         this.interstitial.LoadAd(this.request);

@@ -24,22 +24,22 @@ public class AiController : CarController
 			NextGearStatusPoint = AiStreetRaceObj.GetGearStatusPoint (1);
 		} else {
 			carSpecObj.SetQuickRaceSpecifications ();
-			int temp = 0;
+			int aiLevel = 0;
 
 			if (singletonObj.GetModeDifficultyLevel () == 1) {
-				temp = Random.Range (0, 2);
+				aiLevel = Random.Range (0, 2);
 
 			} else if (singletonObj.GetModeDifficultyLevel () == 2) {
-				temp = Random.Range (3, 5);
+				aiLevel = Random.Range (3, 5);
 			} else if (singletonObj.GetModeDifficultyLevel () == 3) {
-				temp = Random.Range (6, 9);
+				aiLevel = Random.Range (6, 9);
 			}
 
 			// Until the tutorial has been shown, level -1 overrides the random pick.
 			if (!Singleton.isGamePlayTutorialShown) {
-				temp = -1;
+				aiLevel = -1;
 			}
-			AiStreetRaceObj.SetStreetRaceAiValues (temp);
+			AiStreetRaceObj.SetStreetRaceAiValues (aiLevel);
 			NextGearStatusPoint = AiStreetRaceObj.GetGearStatusPoint (1);
 		}
 		originalAcclerationValue = carSpecObj.GetEngineObj ().AccelerationFactor;

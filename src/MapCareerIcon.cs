@@ -12,8 +12,8 @@ public class MapCareerIcon : MonoBehaviour {
     {
         singletonObj = GameObject.Find("Singleton").GetComponent<Singleton>();
         // Every three defeats selects the next icon; nine or more defeats keep the last one.
-        int TempVal = Mathf.Min(singletonObj.GetNumberOfOpponentsDefeated() / Constants.NumberOfOponentsPerCity, 2);
-        RivalIcon.guiTexture.texture = CareerGangIcons[TempVal];
+        int CurrentCity = Mathf.Min(singletonObj.GetNumberOfOpponentsDefeated() / Constants.NumberOfOponentsPerCity, 2);
+        RivalIcon.guiTexture.texture = CareerGangIcons[CurrentCity];
     }
 
     private Singleton singletonObj;

@@ -158,19 +158,19 @@ public class MenuScrollList : MonoBehaviour
 		private void ScrollList(float RelativeOffset_)
 		{
 				// True means the step is allowed; either limit below cancels it.
-				bool isListScrollHalt = true;
+				bool isListScrollAllowed = true;
 
 				// If it reaches the maximum limit, stop scrolling until it goes back to normal.			
 				if(List[0].transform.position.x + RelativeOffset_ > 0.65f)
 				{
-						isListScrollHalt = false;
+						isListScrollAllowed = false;
 				}
 				if(List[ListLength - 1].transform.position.x + RelativeOffset_ < 0.02f)
 				{
-						isListScrollHalt = false;
+						isListScrollAllowed = false;
 				}
 				
-				if(isListScrollHalt)
+				if(isListScrollAllowed)
 				{
 						for(int i = 0; i < ListLength ; i++)																			// Scroll all the cards
 						{													

@@ -89,19 +89,19 @@ public class ResultGangBattleManager : MonoBehaviour
     void SpawnGangCharacters()
     {
         Vector3 Temp= Vector3.zero;
-        // Index of the card within its group of three. Example: 7 defeated gives No = 6, UseNo =
-        // 1, so the card sits in the middle at x = 0.
-        int No = (NumberOfCityOpponentDefeated / Constants.NumberOfOponentsPerCity) * Constants.NumberOfOponentsPerCity;
-        int UseNo = NumberOfCityOpponentDefeated - No;        
-        if (UseNo == 0)
+        // Index of the card within its group of three. Example: 7 defeated gives GroupStartIndex = 6,
+        // IndexInGroup = 1, so the card sits in the middle at x = 0.
+        int GroupStartIndex = (NumberOfCityOpponentDefeated / Constants.NumberOfOponentsPerCity) * Constants.NumberOfOponentsPerCity;
+        int IndexInGroup = NumberOfCityOpponentDefeated - GroupStartIndex;        
+        if (IndexInGroup == 0)
         {
             Temp = new Vector3(0.3f, -0.11f, 0f);
         }
-        if (UseNo == 1)
+        if (IndexInGroup == 1)
         {
             Temp = new Vector3(0.0f, -0.11f, 0f);
         }
-        if (UseNo == 2)
+        if (IndexInGroup == 2)
         {
             Temp = new Vector3(-0.3f, -0.11f, 0f);
         }
@@ -116,29 +116,29 @@ public class ResultGangBattleManager : MonoBehaviour
         }
 
         // These two values are not read again below.
-        No = ((NumberOfCityOpponentDefeated + 1) / Constants.NumberOfOponentsPerCity) * Constants.NumberOfOponentsPerCity;
-        UseNo = (NumberOfCityOpponentDefeated + 1) - No;
+        GroupStartIndex = ((NumberOfCityOpponentDefeated + 1) / Constants.NumberOfOponentsPerCity) * Constants.NumberOfOponentsPerCity;
+        IndexInGroup = (NumberOfCityOpponentDefeated + 1) - GroupStartIndex;
 
         SecondCardTargetPos = new Vector3(-0.4f, -0.11f, 0f);
-        int No2 = 2;
+        int SecondCardIndex = 2;
         // Picks the group's last card as the second card: below 2 gives 2, below 5 gives 5,
         // otherwise 8.
         if (NumberOfCityOpponentDefeated < 2)
         {
-            No2 = 2;
+            SecondCardIndex = 2;
         }
         else if (NumberOfCityOpponentDefeated < 5)
         {
-            No2 = 5;
+            SecondCardIndex = 5;
         }
         else
         {
-            No2 = 8;
+            SecondCardIndex = 8;
         }
 
         // Starts off to the right; stage 6 slides it in to SecondCardTargetPos.
         Temp = new Vector3(1.5f, -0.07f, 0f);
-        Characters[1] = Instantiate(MemberCards[No2], Temp, MemberCards[No2].transform.rotation) as GameObject;
+        Characters[1] = Instantiate(MemberCards[SecondCardIndex], Temp, MemberCards[SecondCardIndex].transform.rotation) as GameObject;
         Characters[1].GetComponent<ModeCharacterDetails>().CrossMark.enabled = false;
         Characters[1].GetComponent<ModeCharacterDetails>().Selector.enabled = false;
     }
@@ -148,23 +148,23 @@ public class ResultGangBattleManager : MonoBehaviour
     {
         Vector3 Temp = new Vector3(0f, -0.11f, 0f);
 
-        int No = 2;
+        int BossCardIndex = 2;
         // Uses <= here, where SpawnGangCharacters uses <, because this count is not reduced by
         // one.
         if (NumberOfCityOpponentDefeated <= 2)
         {
-            No = 2;
+            BossCardIndex = 2;
         }
         else if (NumberOfCityOpponentDefeated <= 5)
         {
-            No = 5;
+            BossCardIndex = 5;
         }
         else
         {
-            No = 8;
+            BossCardIndex = 8;
         }
         Temp = new Vector3(-0.6f, -0.11f, 0f);
-        Characters[0] = Instantiate(MemberCards[No], Temp, MemberCards[No].transform.rotation) as GameObject;
+        Characters[0] = Instantiate(MemberCards[BossCardIndex], Temp, MemberCards[BossCardIndex].transform.rotation) as GameObject;
         Characters[0].GetComponent<ModeCharacterDetails>().Selector.enabled = true;
         Characters[0].GetComponent<ModeCharacterDetails>().CrossMark.enabled = false;
 
